@@ -1,0 +1,37 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Fangdasuoxiao : MonoBehaviour
+{
+	private Image tran;
+
+	private void Start()
+	{
+		tran = base.transform.GetComponent<Image>();
+		StartCoroutine("bianse");
+	}
+
+	private void Update()
+	{
+	}
+
+	/// <summary>
+	/// Loops forever, fading alpha from 1 to 0 over 2 seconds while the scale grows from 0 to 1. It
+	/// pauses 0.5 s and then restarts.
+	/// </summary>
+	private IEnumerator bianse()
+	{
+		float a = 1f;
+		float scalenum = 1f;
+		while (a > 0f)
+		{
+			a -= Time.deltaTime * 0.5f;
+			tran.color = new Color(tran.color.r, tran.color.g, tran.color.b, a);
+			tran.transform.localScale = new Vector3(scalenum - a, scalenum - a, scalenum - a);
+			yield return 1;
+		}
+		yield return new WaitForSeconds(0.5f);
+		StartCoroutine("bianse");
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Xiangjigensui : MonoBehaviour
+{
+	public Transform plc;
+
+	private void Start()
+	{
+		plc = Object.FindObjectOfType<PlayerControl>().transform;
+	}
+
+	private void Update()
+	{
+		// Any exception from LookAt is ignored, for example after the player object is destroyed.
+		try
+		{
+			base.transform.LookAt(plc.transform);
+		}
+		catch
+		{
+		}
+	}
+}
