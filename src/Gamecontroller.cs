@@ -38,6 +38,8 @@ public class Gamecontroller : MonoBehaviour
     void StartLaod()
     {
         uICombat = (GameObject.Instantiate(Resources.LoadAsync("scene/CanvasCombat").asset) as GameObject).GetComponent<UICombat>();
+        // Named as in the scene, so GameNetworkManager finds it by "CanvasCombat".
+        uICombat.gameObject.name = "CanvasCombat";
 
         Resources.UnloadUnusedAssets();
 

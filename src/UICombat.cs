@@ -690,12 +690,9 @@ public class UICombat : MonoBehaviour
 
 	public void UIFinishResetButton()
 	{
-		// This adds the stored total, race coins and wager to "_gold" again, without checking
-		// gambleEndFlage, so coins already saved in GambleEnd are saved on top of themselves. Also
-		// gold is changed in place, so it no longer holds only race coins.
-		this.gold += PlayerPrefs.GetInt("_gold");
-		this.gold += this.gambleGold;
-		PlayerPrefs.SetInt("_gold", this.gold);
+		// The race coins and wager are paid into "_gold" once: GambleEnd does nothing when the
+		// results have already settled them.
+		this.GambleEnd();
 		PlayerPrefs.SetString("LevelNameScene", SceneManager.GetActiveScene().name);
 		SceneManager.LoadScene("Loading");
 	}

@@ -71,6 +71,8 @@ public class Zuikaishi : MonoBehaviour
             }
         };
     
+        // The kit's start registers the real-name global listeners that the handlers above hear.
+        FenvaDex.Union.LGSDKDevKit.Init();
         // On success, players whose first_real_name is still 0, the PlayerPrefs default, go to
         // verification; others go straight to loading. A failed init is only logged, so no scene
         // loads.

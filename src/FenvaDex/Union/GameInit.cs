@@ -55,6 +55,7 @@ namespace FenvaDex.Union
                     Debug.Log("防沉迷弹窗已自动弹出，游戏可关闭应用");
                 }
             };
+            LGSDKDevKit.Init();
             // Success and failure are both reported as toasts so a tester can see startup
             // progress.
             LGSDKCore.Init(lgInitSuccessInfo =>
