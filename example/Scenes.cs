@@ -148,6 +148,8 @@ namespace Host
             ui.kaishikong = intro3d;
 
             Fill(ui);
+            ui.ui14obj.SetActive(false);
+            ui.uI10LoadScene.SetActive(false);
             ui.airShip.AddComponent<TouchAndRotate>();
             Child(ui.uI6ShowShipMoney, "Price", typeof(Text));
 

@@ -33,4 +33,37 @@ public abstract class Play : IDisposable
     protected static void Run(float seconds) => Engine.Run(seconds);
     protected bool Logged(string text) => log.Exists(l => l.Contains(text));
     protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
+    protected static T Field<T>(object o, string name) =>
+        (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
+    protected static void Prefs(string key, int value) => PlayerPrefs.SetInt(key, value);
+
+    /// <summary>The menu of a returning English-speaking player who has done the tutorial.</summary>
+    protected UImain Menu(int gold = 0)
+    {
+        Prefs("Firstdenglu", 1); Prefs("StartDenglu", 1); Prefs("GameTutorial", 1); Prefs("_gold", gold);
+        PlayerPrefs.SetString("YUYANNAGE", "EN");
+        Start("MainUI");
+        Run(1.5f);
+        return UImain.instece;
+    }
+
+    /// <summary>A career race of the given level, after the tutorial, on its scene, with the wager panel up.</summary>
+    protected UICombat Race(int level = 10, int place = 2)
+    {
+        Prefs("GameTutorial", 1); Prefs("LevelNum", level); Prefs("guamlashu", place); Prefs("airshipNub", 0);
+        PlayerPrefs.SetString("YUYANNAGE", "EN");
+        var doc = new System.Xml.XmlDocument();
+        doc.LoadXml(((TextAsset)Resources.Load("XML/Level-" + level)).text);
+        Start(doc.SelectSingleNode("Level/LevelName").InnerText);
+        Run(0.1f);
+        return UICombat.instance;
+    }
+
+    /// <summary>Presses start and lets the countdown run out.</summary>
+    protected UICombat Go(UICombat ui)
+    {
+        Press("UICombat.Startgame");
+        Run(5.1f);
+        return ui;
+    }
 }

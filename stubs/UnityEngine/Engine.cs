@@ -88,7 +88,7 @@ namespace UnityEngine
 
         internal static IEnumerable<Component> LiveComponents(Type type) =>
             objects.Where(g => !g.destroyed && g.activeInHierarchy)
-                .SelectMany(g => g.components.Where(c => type.IsInstanceOfType(c) && !c.destroyed && (!(c is Behaviour b) || b.enabled))).ToList();
+                .SelectMany(g => g.components.Where(c => type.IsInstanceOfType(c) && !c.destroyed)).ToList();
 
         private static void Dispatch(string message)
         {
