@@ -39,7 +39,13 @@ namespace Host
         {
             Engine.Reset(dataPath);
             Scenes.Register();
-            if (scene != Scenes.Boot) Engine.Deferred(() => Object.DontDestroyOnLoad(Scenes.SoundObjects().gameObject));
+            // Started past the boot scene, the sound objects are there as the boot scene leaves them.
+            if (scene != Scenes.Boot)
+                Engine.Deferred(() =>
+                {
+                    Object.DontDestroyOnLoad(Scenes.SoundObjects());
+                    Object.DontDestroyOnLoad(GameObject.Find("MenuSounds"));
+                });
             SceneManager.LoadScene(scene);
             Engine.Frame();
         }

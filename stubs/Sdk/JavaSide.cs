@@ -50,12 +50,12 @@ namespace LGSDKJava
 
         internal static void Reset()
         {
-            device = null; nextFailure = null; deviceInfoClosed = false;
+            device = null; deviceInfoClosed = false;
             realNameGlobal = antiAddictionGlobal = deepLink = null;
             LGAppLogService.Reset();
         }
 
-        /// <summary>Test side: the next verification answers this failure instead of verifying.</summary>
+        /// <summary>Test side: the next verification (after a restart too) answers this failure instead of verifying.</summary>
         public static void FailNextVerification(int code, string message) => nextFailure = (code, message);
 
         internal static (int code, string message)? TakeFailure() { var f = nextFailure; nextFailure = null; return f; }

@@ -54,7 +54,6 @@ namespace UnityEngine
             frameCount++;
             Time.Advance();
             SceneManager.Progress();
-            UnityDispatcher.RunPending();
             foreach (var b in Live().Where(b => !b.started && b.awoken && b.isActiveAndEnabled).ToList())
             {
                 if (b.destroyed || !b.isActiveAndEnabled) continue;
@@ -63,6 +62,7 @@ namespace UnityEngine
             }
             Dispatch("FixedUpdate");
             Dispatch("Update");
+            UnityDispatcher.RunPending();
             RunInvokes();
             RunCoroutines(false);
             DG.Tweening.TweenManager.Update(Time.deltaTime);

@@ -23,7 +23,11 @@ namespace UnityEngine.SceneManagement
         internal static void Reset() { active = new Scene { name = "" }; next = null; nextOperation = null; }
 
         public static Scene GetActiveScene() => active;
-        public static void LoadScene(string sceneName) => LoadSceneAsync(sceneName);
+        public static void LoadScene(string sceneName)
+        {
+            var op = LoadSceneAsync(sceneName);
+            if (op != null) op.progress = 0.9f;
+        }
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
             if (!builders.ContainsKey(sceneName))
