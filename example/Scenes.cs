@@ -148,6 +148,7 @@ namespace Host
             ui.kaishikong = intro3d;
 
             Fill(ui);
+            intro3d.uiman[0] = ui.uI1main.transform;
             ui.ui14obj.SetActive(false);
             ui.uI10LoadScene.SetActive(false);
             ui.airShip.AddComponent<TouchAndRotate>();
