@@ -25,6 +25,7 @@ public abstract class Play : IDisposable
     public void Dispose()
     {
         Debug.Logged -= log.Add;
+        if (Directory.Exists(data)) Directory.Delete(data, true);
         Assert.Equal(0, Engine.ErrorCount);
     }
 

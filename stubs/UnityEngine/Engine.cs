@@ -34,7 +34,6 @@ namespace UnityEngine
         /// <summary>Count of errors logged (exceptions in game code included), for hosts and tests.</summary>
         public static int ErrorCount;
         public const float FrameStep = 1f / 60f;
-        public static int FrameCount => frameCount;
 
         /// <summary>Clears every object, timer, scene and setting, as a fresh start of the player.</summary>
         public static void Reset(string dataPath)

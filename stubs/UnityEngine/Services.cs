@@ -121,13 +121,13 @@ namespace UnityEngine
         public static void OpenURL(string url) => Debug.Log("Application.OpenURL " + url);
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
     public struct Touch
     {
         public Vector2 position, deltaPosition;
         public TouchPhase phase;
     }
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
@@ -164,7 +164,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
         public float distance { get; internal set; }
-        public Transform transform => collider?.transform;
     }
 
     public class Collider : Component
@@ -238,7 +237,7 @@ namespace UnityEngine
         }
     }
 
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2 }
 
     public class Camera : Behaviour
     {
@@ -253,17 +252,15 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Color color = Color.white;
         public Vector2 mainTextureOffset;
         private readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
         public Material() { }
         public Material(Material source)
         {
-            name = source.name; color = source.color; mainTextureOffset = source.mainTextureOffset;
+            name = source.name; mainTextureOffset = source.mainTextureOffset;
             colors = new Dictionary<string, Color>(source.colors);
         }
         public void SetColor(string propertyName, Color value) => colors[propertyName] = value;
-        public Color GetColor(string propertyName) => colors.TryGetValue(propertyName, out var c) ? c : Color.white;
     }
 
     public class Renderer : Component
@@ -291,16 +288,15 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        private bool playing;
+        public void Play() => playing = true;
+        public void Stop() => playing = false;
     }
 
     public class Animator : Behaviour
     {
-        /// <summary>The state last asked for with Play.</summary>
-        public string currentState { get; private set; }
-        public void Play(string stateName) => currentState = stateName;
+        private string state;
+        public void Play(string stateName) => state = stateName;
     }
 
     public class AudioClip : Object { }
@@ -308,10 +304,11 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool playOnAwake = true, isPlaying;
+        public bool playOnAwake = true;
         public float spatialBlend;
-        public void Play() => isPlaying = clip != null;
-        public void Stop() => isPlaying = false;
+        private bool playing;
+        public void Play() => playing = clip != null;
+        public void Stop() => playing = false;
     }
 
     public class TextMesh : Component { public string text = ""; }

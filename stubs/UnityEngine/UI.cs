@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.UI: widgets keep their state (text, colour, fill, value) and draw nothing.
 using System.Collections.Generic;
-using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
@@ -22,11 +21,7 @@ namespace UnityEngine.UI
         private Image targetImage;
         public Image image { get => targetImage ? targetImage : targetImage = GetComponent<Image>(); set => targetImage = value; }
     }
-    public class Button : Selectable
-    {
-        public class ButtonClickedEvent : UnityEvent { }
-        public ButtonClickedEvent onClick = new ButtonClickedEvent();
-    }
+    public class Button : Selectable { }
     public class InputField : Selectable { public string text = ""; }
     public class Slider : Selectable { public float value; }
     public class Scrollbar : Selectable { public float value; }
