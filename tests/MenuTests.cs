@@ -98,6 +98,8 @@ public class MenuTests : Play
         Press("UImain.UI6UpButton");
         Press("UImain.BackBtnzong");
         Assert.Equal(1, PlayerPrefs.GetInt("airshipNub"));
+        Race();
+        Assert.Equal("StarSparrowModular2(Clone)", Find<PlayerControl>().shipModel.name);
     }
 
     [Fact]

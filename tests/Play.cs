@@ -51,7 +51,8 @@ public abstract class Play : IDisposable
     /// <summary>A career race of the given level, after the tutorial, on its scene, with the wager panel up.</summary>
     protected UICombat Race(int level = 10, int place = 2)
     {
-        Prefs("GameTutorial", 1); Prefs("LevelNum", level); Prefs("guamlashu", place); Prefs("airshipNub", 0);
+        Prefs("GameTutorial", 1); Prefs("LevelNum", level); Prefs("guamlashu", place);
+        if (!PlayerPrefs.HasKey("airshipNub")) Prefs("airshipNub", 0);
         PlayerPrefs.SetString("YUYANNAGE", "EN");
         var doc = new System.Xml.XmlDocument();
         doc.LoadXml(((TextAsset)Resources.Load("XML/Level-" + level)).text);

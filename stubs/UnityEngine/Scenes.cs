@@ -36,6 +36,7 @@ namespace UnityEngine.SceneManagement
                 return null;
             }
             next = sceneName;
+            Debug.Log("[scene] loading " + sceneName);
             return nextOperation = new AsyncOperation();
         }
 
