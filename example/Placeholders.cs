@@ -53,9 +53,9 @@ namespace Host
 
         private static object Make(Component owner, Type type, string name)
         {
-            if (type == typeof(Sprite) || type == typeof(AudioClip) || type == typeof(Material) || type == typeof(UnityEngine.Object))
+            if (type == typeof(Sprite) || type == typeof(AudioClip) || type == typeof(Material))
             {
-                var asset = type == typeof(UnityEngine.Object) ? new Material() : (UnityEngine.Object)Activator.CreateInstance(type);
+                var asset = (UnityEngine.Object)Activator.CreateInstance(type);
                 asset.name = name;
                 return asset;
             }

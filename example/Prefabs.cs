@@ -41,9 +41,9 @@ namespace Host
             {
                 var canvas = Root<Canvas>("MainDeskTop");
                 canvas.gameObject.AddComponent<CanvasScaler>().referenceResolution = new Vector2(1080, 1920);
-                Fill(canvas.gameObject.AddComponent<FenvaDex.Union.ScreenOrentationAdapterScript>());
+                var adapter = canvas.gameObject.AddComponent<FenvaDex.Union.ScreenOrentationAdapterScript>();
                 typeof(FenvaDex.Union.ScreenOrentationAdapterScript).GetField("canvas", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .SetValue(canvas.GetComponent<FenvaDex.Union.ScreenOrentationAdapterScript>(), canvas);
+                    .SetValue(adapter, canvas);
                 return canvas.gameObject;
             });
         }
