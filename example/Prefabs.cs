@@ -44,6 +44,7 @@ namespace Host
                 var adapter = canvas.gameObject.AddComponent<FenvaDex.Union.ScreenOrentationAdapterScript>();
                 typeof(FenvaDex.Union.ScreenOrentationAdapterScript).GetField("canvas", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .SetValue(adapter, canvas);
+                Fill(canvas.gameObject.AddComponent<FenvaDex.Union.MainListScript>());
                 return canvas.gameObject;
             });
         }

@@ -4,11 +4,13 @@
 //   type <text>              type into the active input field
 //   touch <x> <y> [seconds]  hold a touch at a screen point      drag <x1> <y1> <x2> <y2>   drag a touch
 //   key <KeyCode>            press and release a key            wait <seconds>             let time pass
+//   click <object name>      a finger on that object: its pointer down and up, then its button's click
 using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -75,6 +77,16 @@ namespace Host
                 case "touch":
                     Touch(new Vector2(numbers[0], numbers[1]), new Vector2(numbers[0], numbers[1]), numbers.Length > 2 ? numbers[2] : 0.1f);
                     return true;
+                case "click":
+                    var target = GameObject.Find(rest);
+                    if (target == null) { Console.WriteLine("(no " + rest + " showing)"); return true; }
+                    var trigger = target.GetComponent<EventTrigger>();
+                    if (trigger != null) Engine.Guard(() => trigger.OnPointerDown(new BaseEventData()));
+                    Engine.Frame();
+                    if (trigger != null) Engine.Guard(() => trigger.OnPointerUp(new BaseEventData()));
+                    var button = target.GetComponent<Button>();
+                    if (button != null) Engine.Guard(() => button.onClick.Invoke());
+                    break;
                 case "drag":
                     Touch(new Vector2(numbers[0], numbers[1]), new Vector2(numbers[2], numbers[3]), 0.2f);
                     return true;
@@ -116,13 +128,15 @@ namespace Host
             var args = argument.Length == 0 ? new string[0] : argument.Split(' ');
             var method = type.GetMethods().FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
             if (method == null) return false;
+            object[] values;
+            try { values = method.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray(); }
+            catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException) { return false; }
             object instance = null;
             if (!method.IsStatic)
             {
                 instance = WaitFor(() => Object.FindObjectOfType(type));
                 if (instance == null) { Console.WriteLine("(no active " + typeName + ")"); return true; }
             }
-            var values = method.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
             Engine.Guard(() => method.Invoke(instance, values));
             return true;
         }

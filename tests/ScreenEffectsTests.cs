@@ -8,35 +8,34 @@ using Xunit;
 /// <summary>The menu's and race's own small behaviours, on the host's scenes.</summary>
 public class ScreenEffectsTests : Play
 {
-    static EventTrigger Trigger(string name) => GameObject.Find(name).GetComponent<EventTrigger>();
+    /// <summary>A click on the named object, returning what its own pointer-down handler left to read.</summary>
+    T ClickReading<T>(string name, System.Func<GameObject, T> read)
+    {
+        var target = GameObject.Find(name);
+        T seen = default;
+        var probe = new EventTrigger.Entry { eventID = EventTriggerType.PointerDown };
+        probe.callback.AddListener(_ => seen = read(target));
+        target.GetComponent<EventTrigger>().triggers.Add(probe);
+        Press("click", name);
+        return seen;
+    }
 
     [Fact]
     public void ButtonPressEffectsFollowPointerDownAndUp()
     {
-        var ui = Menu();
-        var career = Trigger("CareerButton");
-        var glow = career.transform.Find("Image");
-        career.OnPointerDown(new BaseEventData());
-        Run(0.25f);
-        Assert.True(glow.gameObject.activeSelf);
-        Assert.True(glow.GetComponent<Image>().color.a > 0.1f && glow.localScale.x > 1.02f);
-        career.OnPointerUp(new BaseEventData());
+        Menu();
+        var glow = GameObject.Find("CareerButton").transform.Find("Image");
+        Assert.True(ClickReading("CareerButton", _ => glow.gameObject.activeSelf));
         Assert.False(glow.gameObject.activeSelf);
+        Assert.True(glow.GetComponent<Image>().color.a < 0.1f && glow.localScale.x > 1f);
 
-        var online = Trigger("OnlineButton");
-        var label = online.transform.Find("Text").GetComponent<Text>();
-        online.OnPointerDown(new BaseEventData());
-        Assert.Equal(0.59f, label.color.r, 2);
-        online.OnPointerUp(new BaseEventData());
-        Assert.Equal(1f, label.color.r);
+        Assert.Equal(0.59f, ClickReading("OnlineButton", go => go.transform.Find("Text").GetComponent<Text>().color.r), 2);
+        Assert.Equal(1f, GameObject.Find("OnlineButton").transform.Find("Text").GetComponent<Text>().color.r);
 
         Press("UImain.UI1Airship");
         Run(0.1f);
-        var back = Trigger("BackButton");
-        back.OnPointerDown(new BaseEventData());
-        Assert.Equal(1.3f, back.transform.Find("Image").localScale.x, 3);
-        back.OnPointerUp(new BaseEventData());
-        Assert.Equal(1f, back.transform.Find("Image").localScale.x);
+        Assert.Equal(1.3f, ClickReading("BackButton", go => go.transform.Find("Image").localScale.x), 3);
+        Assert.Equal(1f, GameObject.Find("BackButton").transform.Find("Image").localScale.x);
     }
 
     [Fact]

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using FenvaDex.Union;
 using Host;
 using LGSDKJava;
@@ -100,10 +99,9 @@ public class SdkTests : Play
         Assert.True(privacy.jieshaoUI.activeSelf && !privacy.yinsiUI.activeSelf);
     }
 
-    static void Click(string group, string item, List<FourLevelFunctionsEntity> fourth = null)
+    static void Click(string group, string item)
     {
-        ItemClickDelegate.OnItemClick(new SecondLevelFunctionsEntity { NameId = group },
-            new ThirdLevelFunctionsEntity { NameId = item, FourLevelFunctionsEntities = fourth });
+        ItemClickDelegate.OnItemClick(new SecondLevelFunctionsEntity { NameId = group }, new ThirdLevelFunctionsEntity { NameId = item });
         Engine.Frame();
     }
 
@@ -180,29 +178,39 @@ public class SdkTests : Play
         Assert.True(Logged("float ball created"));
     }
 
-    [Fact]
-    public void ItemsWithAFourthLevelGoToTheListener()
-    {
-        SecondLevelFunctionsEntity opened = null;
-        ItemClickDelegate.toDetailOnClickListener = (second, third, fourth) => opened = second;
-        Click("float_ball", "more", new List<FourLevelFunctionsEntity> { new FourLevelFunctionsEntity { NameId = "create_float_ball" } });
-        Assert.Equal("float_ball", opened.NameId);
-        Assert.False(Logged("float ball created"));
-        ItemClickDelegate.OnItemClick(opened, new FourLevelFunctionsEntity { NameId = "create_float_ball" });
-        Assert.True(Logged("float ball created"));
-        ItemClickDelegate.toDetailOnClickListener = null;
-    }
+    static string TextOf(string name) => GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
 
     [Fact]
-    public void TextsFollowTheLanguage()
+    public void FunctionMenuShowsEntriesInTheLanguageAndRunsThem()
     {
-        var entry = new BaseListData { CnContent = "实名", ZnContent = "Real name" };
         PlayerPrefs.SetString("YUYANNAGE", "ZH");
-        Assert.Equal("功能测试", AppStringText.SdkDescription);
-        Assert.Equal("实名", entry.GetContent());
+        Start(Host.Scenes.FunctionTest);
+        Run(0.1f);
+        Assert.Equal("功能测试", TextOf("descriptionText"));
+        Assert.Equal("SDK 2300", TextOf("versionText"));
+        Assert.Equal("实名认证", TextOf("real_name_system"));
+        Press("click", "appreciation_functions");
+        Assert.Null(GameObject.Find("ios_app_rating"));
+        Press("type", "hello racers");
+        Press("click", "gp_sensitive_words_verify");
+        Assert.True(Logged("Toast: 校验通过"));
+        Press("click", "appreciation_functions");
+        Assert.Null(GameObject.Find("gp_sensitive_words_verify"));
+
+        Press("click", "float_ball");
+        Press("click", "create_float_ball");
+        Assert.False(Logged("float ball created"));
+        Press("click", "create_float_ball_at_position");
+        Assert.True(Logged("float ball created at 100,100"));
+        Press("click", "detailBackButton");
+        Press("click", "ad_volume_in_reward_video");
+        Assert.True(Logged("Toast: float ball reward"));
+        Assert.False(Program.Act("ItemClickDelegate.OnItemClick a b"));
+
         PlayerPrefs.SetString("YUYANNAGE", "EN");
-        Assert.Equal("FUNCTION TEST", AppStringText.SdkDescription);
-        Assert.Equal("Real name", entry.GetContent());
-        Assert.Equal("SDK 2300", AppStringText.SdkVersion);
+        Start(Host.Scenes.FunctionTest);
+        Run(0.1f);
+        Assert.Equal("FUNCTION TEST", TextOf("descriptionText"));
+        Assert.Equal("Real name system", TextOf("real_name_system"));
     }
 }

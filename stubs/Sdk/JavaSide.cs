@@ -166,7 +166,12 @@ namespace LGSDKJava
     {
         public void createBall() => Log.D("float ball created");
         public void createBall(int x, int y) => Log.D("float ball created at " + x + "," + y);
-        public void tryShowAdVolumeInRewardVideoScene(AndroidJavaProxy callback) => Log.D("float ball: ad volume shown");
+        /// <summary>The ad network counts a rewarded video as watched, so the reward is answered at once.</summary>
+        public void tryShowAdVolumeInRewardVideoScene(AndroidJavaProxy callback)
+        {
+            Log.D("float ball: ad volume shown");
+            callback.Invoke("onReward", new object[0]);
+        }
         public void exitAdVolumeMode() => Log.D("float ball: ad volume closed");
     }
 

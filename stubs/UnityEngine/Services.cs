@@ -1,6 +1,7 @@
 // Stand-in for Unity's services and plain components: Debug, PlayerPrefs (kept in a file), Resources (text from
-// the game's Resources folder, the rest from what the host registers), Application, Input and Screen (set by the
-// host), box-collider Physics, and state-only Camera, Renderer, Material, particles, Animator and audio.
+// the game's Resources folder, the rest from what the host registers), JsonUtility, Application, Input and
+// Screen (set by the host), box-collider Physics, and state-only Camera, Renderer, Material, particles, Animator
+// and audio.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -67,6 +68,12 @@ namespace UnityEngine
     {
         public string text { get; }
         public TextAsset(string text) { this.text = text; }
+    }
+
+    /// <summary>Reads JSON into a [Serializable] class's public fields.</summary>
+    public static class JsonUtility
+    {
+        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions { IncludeFields = true });
     }
 
     public class ResourceRequest : AsyncOperation

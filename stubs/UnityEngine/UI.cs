@@ -21,7 +21,7 @@ namespace UnityEngine.UI
         private Image targetImage;
         public Image image { get => targetImage ? targetImage : targetImage = GetComponent<Image>(); set => targetImage = value; }
     }
-    public class Button : Selectable { }
+    public class Button : Selectable { public Events.UnityEvent onClick = new Events.UnityEvent(); }
     public class InputField : Selectable { public string text = ""; }
     public class Slider : Selectable { public float value; }
     public class Scrollbar : Selectable { public float value; }
