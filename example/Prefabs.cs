@@ -31,6 +31,7 @@ namespace Host
                 string p = pickup;
                 Resources.RegisterPrefab("prefab/" + p, () => { var go = Solid(p, 9); Child(go.transform, "Cube", typeof(MeshRenderer)); return go; });
             }
+            Resources.RegisterPrefab("prefab/Block", () => { var go = Solid("Block", 0); go.AddComponent<SlideMotion>(); return go; });
             Resources.RegisterPrefab("prefab/Misslile", () => Missile("Misslile"));
             Resources.RegisterPrefab("prefab/MisslileSuper", () => Missile("MisslileSuper"));
             Resources.RegisterPrefab("RocksPrefabFile/Rock", () => Solid("Rock", 0));
@@ -69,7 +70,13 @@ namespace Host
         {
             var go = Child((Transform)null, name, typeof(MeshRenderer));
             if (name == "Air_Road") go.AddComponent<UVScroller>();
-            else if (name.StartsWith("Planet")) { go.AddComponent<Xuanzhuang>(); go.AddComponent<RandomScaler>(); }
+            else if (name.StartsWith("Planet")) go.AddComponent<Xuanzhuang>();
+            else if (name == "Asteroids")
+            {
+                var scaler = go.AddComponent<RandomScaler>();
+                scaler.minScale = new Vector3(0.5f, 0.5f, 0.5f);
+                scaler.maxScale = new Vector3(1.5f, 1.5f, 1.5f);
+            }
             else if (name == "Nebula") { go.AddComponent<ParticleSystem>(); go.AddComponent<ParticleSystemRenderer>(); go.AddComponent<CircuitTextureScroll>(); }
             return go;
         }
@@ -92,8 +99,7 @@ namespace Host
         static GameObject FinishCamera()
         {
             var cam = Root<Camera>("Cameraweozhji");
-            var medal = Child(cam, "xunzhang", typeof(Xuanzhuandaima));
-            medal.SetActive(false);
+            Child(cam, "xunzhang").SetActive(false);
             return cam.gameObject;
         }
 
@@ -123,7 +129,9 @@ namespace Host
             player.inputMode = PlayerControl.MobileInputMode.Edit;
             player.sounds = Clips(RacerSounds);
             player.gameObject.layer = 8;
-            Child(player, "Main Camera", typeof(Camera)).transform.localPosition = new Vector3(0, 3, -8);
+            var camera = Child(player, "Main Camera", typeof(Camera), typeof(PlayerBeijingcaollser));
+            camera.tag = "MainCamera";
+            camera.transform.localPosition = new Vector3(0, 3, -8);
             Effects(player, "FxShield/shift_shield");
             return player.gameObject;
         }
@@ -156,6 +164,10 @@ namespace Host
                 Child(ui.mingciUI[i], "Image", typeof(Image)).SetActive(false);
             }
             Fill(ui);
+            // The finish screen's medal image, turning; it places the medal effect where it shows.
+            var medal = Child(ui.uIFinish, "Medal", typeof(Image), typeof(Xuanzhuandaima));
+            medal.GetComponent<Xuanzhuandaima>().speed = 90;
+            medal.transform.localPosition = new Vector3(540, 1300, 10);
             for (int i = 0; i < 5; i++) ui.mingciPos[i].localPosition = new Vector3(0, -60 * i, 0);
             foreach (var hidden in new[] { ui.uIStartCountDown, ui.uICombat, ui.uIPause, ui.uIFinish, ui.uIStartGoldInadequate, ui.gameTutorialCombat, ui.wanchengBtn, ui.uI10LoadScene, ui.Netzanting, ui.netzantingUI })
                 hidden.SetActive(false);

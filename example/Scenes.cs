@@ -1,9 +1,12 @@
 // The host's part: a builder for each scene the game loads, making placeholder objects that carry the game's own
 // components with their fields set as the scene sets them.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Xml;
 using FenvaDex.Union;
+using SimpleTween;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -23,6 +26,7 @@ namespace Host
             SceneManager.Register("MainUI", BuildMainUI);
             SceneManager.Register("Loading", BuildLoading);
             SceneManager.Register(FunctionTest, BuildFunctionTest);
+            SceneManager.Register("Kit", BuildKit);
             foreach (var file in System.IO.Directory.GetFiles(System.IO.Path.Combine(Resources.Root, "XML"), "Level-*.xml"))
             {
                 var doc = new XmlDocument();
@@ -70,15 +74,12 @@ namespace Host
             typeof(GameEnter).GetField("_camera", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(enter, camera);
         }
 
-        /// <summary>A race: the section parents the level file fills, the game controller, camera and scenery.</summary>
+        /// <summary>A race: the section parents the level file fills, the game controller, scenery and a side camera; the
+        /// main camera is the player's own.</summary>
         static void BuildRace(string scene)
         {
             foreach (var section in new[] { "LoadTerrainPrefabFile", "LoadCityPrefabFile", "LoadRocksPrefabFile", "LoadPlanetPrefabFile", "LoadPropPrefabFile" })
                 Child((Transform)null, section);
-            var camera = Root<Camera>("Main Camera");
-            camera.tag = "MainCamera";
-            camera.gameObject.AddComponent<PlayerBeijingcaollser>();
-            camera.transform.position = new Vector3(0, 6, -12);
             Root<Xiangjigensui>("SideCamera").gameObject.AddComponent<Camera>();
             Fill(Root<Beijingzhuan>("Background"));
             Fill(Root<Xingqiu>("Scenery"));
@@ -87,6 +88,45 @@ namespace Host
             controller.misslile = (GameObject)Resources.Load("prefab/Misslile");
             if (scene.StartsWith("Online")) Root<GameNetworkManager>("Game Manager").playerPrefab = (GameObject)Resources.Load("scene/Player");
             if (scene == "GameTutorial") Fill(Root<GameTutorialUI>("TutorialUI"), 4);
+        }
+
+        /// <summary>
+        /// The item and level kit on a race track, placed as a level scene would: a section with its block, speed-up,
+        /// message and power-up spawner, a collectable bonus, a credit multiplier, two skins with their shop entries
+        /// (each entry's button activates its skin, then refreshes every entry, as a shop screen would), and a button
+        /// starting two tweens.
+        /// </summary>
+        static void BuildKit()
+        {
+            BuildRace("Kit");
+            var section = Root<ConstantSection>("Section");
+            section.block = (GameObject)Resources.Load("prefab/Block");
+            section.gameObject.AddComponent<PowerupSpawner>();
+            section.gameObject.AddComponent<SpeedIncreaser>();
+            section.gameObject.AddComponent<SectionMessage>().message = "Asteroid field ahead";
+            var bonus = Add<BonusCredits>(Root<PowerupCollectable>("Collectable").transform, "Bonus");
+            bonus.infoText = "Bonus credits";
+            Root<CreditMultiplier>("Multiplier").itemID = "double";
+            var items = new List<ShipSkinMenuItem>();
+            foreach (var colour in new[] { "Red", "Blue" })
+            {
+                var skin = Root<ShipSkin>(colour + "Skin");
+                skin.itemID = colour.ToLowerInvariant();
+                var item = Root<ShipSkinMenuItem>(colour + "SkinItem");
+                item.item = skin;
+                item.statusText = Add<Text>(item.transform, "Status");
+                item.gameObject.AddComponent<Button>().onClick.AddListener(() => { skin.OnActivated(); items.ForEach(i => i.UpdateStatus()); });
+                items.Add(item);
+            }
+            Root<Button>("TweenButton").onClick.AddListener(() =>
+            {
+                new TweenFloat(v => Debug.Log("[tween] float " + v.ToString("0.00")), 0, 1, 0.5f);
+                new TweenInt(v => Debug.Log("[tween] int " + v), 0, 10, 0.5f);
+            });
+            var status = Root<KitStatus>("KitStatus");
+            status.items = items.ToArray();
+            status.section = section;
+            status.bonus = bonus;
         }
 
         /// <summary>The menu: main screen, career planets and levels, garage, store, options, name entry and privacy.</summary>
@@ -177,6 +217,24 @@ namespace Host
             var privacy = Fill(Root<Yinsi>("Privacy"));
             privacy.yinsiUI.SetActive(false);
             privacy.gerenUI.SetActive(false);
+        }
+    }
+
+    /// <summary>The kit scene's readout: a line of what the kit's parts hold, written whenever it changes.</summary>
+    public class KitStatus : MonoBehaviour
+    {
+        public ShipSkinMenuItem[] items;
+        public ConstantSection section;
+        public BonusCredits bonus;
+        private string shown;
+
+        void LateUpdate()
+        {
+            string now = "gold " + PlayerPrefs.GetInt("_gold") + " | active skin " + PlayerPrefs.GetString("ActiveSkin", "none")
+                         + string.Concat(items.Select(i => " | " + i.name + " " + (i.statusText.text == "" ? "-" : i.statusText.text)))
+                         + " | speed " + GameManager.Player.speed + " | blocks " + FindObjectsOfType(typeof(SlideMotion)).Length
+                         + " | section complete " + section.IsCompleted() + " | bonus " + (bonus ? "waiting" : "taken");
+            if (now != shown) Debug.Log("[kit] " + (shown = now));
         }
     }
 }

@@ -24,6 +24,8 @@ public class Xuanzhuandaima : MonoBehaviour
             // second.
             transform.eulerAngles = new Vector3(0, 0, z += Time.deltaTime * speed);
         }
+        // The medal effect shows only on a first win; on any other finish there is nothing to place.
+        if (texiao == null) return;
         // transform.position is read as a screen point.
         xunzhangs = Camera.main.ScreenToWorldPoint(transform.position);
         texiao.transform.position = xunzhangs;

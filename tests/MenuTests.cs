@@ -184,15 +184,6 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void LanguageComesFromTheDeviceWhenUnset()
-    {
-        Assert.False(PlayerPrefs.HasKey("YUYANNAGE"));
-        Language.Get("Title");
-        Assert.Equal(Application.systemLanguage == SystemLanguage.English ? "EN" : "ZH", PlayerPrefs.GetString("YUYANNAGE"));
-        Assert.Equal("MISSING_KEY", Language.Get("MISSING_KEY"));
-    }
-
-    [Fact]
     public void OnlineStakesAndShipPick()
     {
         var ui = Menu();

@@ -34,8 +34,6 @@ public abstract class Play : IDisposable
     protected static void Run(float seconds) => Engine.Run(seconds);
     protected bool Logged(string text) => log.Exists(l => l.Contains(text));
     protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
-    protected static T Field<T>(object o, string name) =>
-        (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
     protected static void Prefs(string key, int value) => PlayerPrefs.SetInt(key, value);
 
     /// <summary>The menu of a returning English-speaking player who has done the tutorial.</summary>

@@ -121,7 +121,14 @@ public class RaceTests : Play
         ui.jineng.jnshu.Add(0);
         Press("Jinengrang.UseSkill", "0");
         RunUntil(() => leader.aISpeed == 0, 5);
-        Assert.True(leader.frozenParticle.activeSelf || leader.aISpeed == 0);
+        Assert.Null(GameObject.Find("MisslileSuper(Clone)"));
+        float z = leader.transform.position.z;
+        Run(0.5f);
+        Assert.True(leader.frozenParticle.activeSelf);
+        Assert.True(leader.transform.position.z < z + 1);
+        Run(4);
+        Assert.False(leader.frozenParticle.activeSelf);
+        Assert.True(leader.transform.position.z > z + 1);
     }
 
     [Fact]
@@ -162,18 +169,39 @@ public class RaceTests : Play
     }
 
     [Fact]
-    public void FinishLineEndsTheRaceAndPaysCoinsAndWagerByPlace()
+    public void FirstWinShowsTheMedalAndPaysCoinsAndTripleWager()
     {
         Prefs("_gold", 1000);
         var ui = Race(10, 2);
         Press("UICombat.UIStartGambleGoldButton", "1");
         Go(ui);
+        foreach (var rival in Rivals) rival.enabled = false;
         RunUntil(() => ui.wanchengBtn.activeSelf, 70);
         Assert.Equal("Race complete", ui.TextFinsh.text);
-        int place = Player.GetComponent<Mingcishezhi>().mingci;
-        int wager = place == 0 ? 540 : place == 1 ? 360 : place == 2 ? 180 : 0;
+        Assert.Equal(0, Player.GetComponent<Mingcishezhi>().mingci);
+        int wager = 540;
         Assert.True(ui.gold > 0);
         Assert.Equal(1000 + ui.gold + wager, PlayerPrefs.GetInt("_gold"));
+
+        // The player's own camera is the main one, and the scenery shows only what lies near it.
+        var camera = Camera.main.transform;
+        Assert.Equal(Player.transform, camera.parent);
+        var scenery = Find<Xingqiu>();
+        var planets = scenery.transform.Cast<Transform>().ToList();
+        foreach (var piece in planets.Concat(scenery.airloadParent.Cast<Transform>()))
+        {
+            Assert.True(piece.position.z > camera.position.z - 150);
+            Assert.Equal(piece.position.z <= camera.position.z + 150, piece.gameObject.activeSelf);
+        }
+        Assert.Contains(planets, p => p.gameObject.activeSelf);
+        Assert.True(planets.Select(p => p.localScale.x).Distinct().Count() > 1);
+
+        // The medal image turns, and the medal effect stays where it shows.
+        var medal = ui.uIFinish.transform.Find("Medal");
+        float angle = medal.eulerAngles.z;
+        Run(0.5f);
+        Assert.Equal((angle + 45) % 360, medal.eulerAngles.z, 0);
+        Assert.True(Vector3.Distance(Camera.main.ScreenToWorldPoint(medal.position), GameObject.Find("xunzhang").transform.position) < 0.01f);
 
         Press("UICombat.UIFinishResetButton");
         Assert.Equal(1000 + ui.gold + wager, PlayerPrefs.GetInt("_gold"));

@@ -100,10 +100,12 @@ public class ScreenEffectsTests : Play
         Assert.Equal(20f, spinner.transform.eulerAngles.y, 0);
         Assert.Equal(90f, planet.transform.eulerAngles.y, 0);
 
-        var ship = new GameObject("Ship").AddComponent<TouchAndRotate>();
-        Run(0.05f);
+        // The garage's ship turns with a drag, on top of its own 20 degrees a second (14 frames of the drag).
+        Press("UImain.UI1Airship");
+        var ship = UImain.instece.airShip.transform;
+        float before = ship.eulerAngles.y;
         Program.Act("drag 500 800 550 800");
-        Assert.Equal(260f, ship.transform.eulerAngles.y, 0);
+        Assert.Equal(104.7f, (before - ship.eulerAngles.y + 360) % 360, 1);
     }
 
     [Fact]

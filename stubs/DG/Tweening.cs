@@ -6,8 +6,8 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-    public enum Ease { Unset, Linear, OutQuad, InBack, InOutCubic }
-    public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+    public enum Ease { Linear, OutQuad, InBack, InOutCubic }
+    public enum RotateMode { Fast }
     public enum EaseType { linear, easeInOutCubic }
 
     public class Tween

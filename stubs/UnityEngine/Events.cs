@@ -25,14 +25,14 @@ namespace UnityEngine.EventSystems
 {
     public class BaseEventData { }
 
-    public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick }
+    public enum EventTriggerType { PointerDown, PointerUp }
 
     public class EventTrigger : MonoBehaviour
     {
         public class TriggerEvent : Events.UnityEvent<BaseEventData> { }
         public class Entry
         {
-            public EventTriggerType eventID = EventTriggerType.PointerClick;
+            public EventTriggerType eventID;
             public TriggerEvent callback = new TriggerEvent();
         }
 

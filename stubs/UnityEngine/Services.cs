@@ -114,7 +114,7 @@ namespace UnityEngine
         public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true, progress = 1 };
     }
 
-    public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, Unknown }
+    public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English }
 
     public static class Application
     {
@@ -134,7 +134,7 @@ namespace UnityEngine
         public Vector2 position, deltaPosition;
         public TouchPhase phase;
     }
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     public static class Input
     {
@@ -170,7 +170,6 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public class Collider : Component
@@ -220,7 +219,7 @@ namespace UnityEngine
                 if (t.HasValue && t.Value <= maxDistance && t.Value < best)
                 {
                     best = t.Value;
-                    hitInfo = new RaycastHit { collider = c, distance = t.Value, point = origin + dir * (t.Value + radius) };
+                    hitInfo = new RaycastHit { collider = c, point = origin + dir * (t.Value + radius) };
                 }
             }
             return hitInfo.collider != null;
