@@ -74,13 +74,13 @@ namespace Host
             typeof(GameEnter).GetField("_camera", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(enter, camera);
         }
 
-        /// <summary>A race: the section parents the level file fills, the game controller, scenery and a side camera; the
-        /// main camera is the player's own.</summary>
+        /// <summary>A race: the section parents the level file fills, the game controller, scenery and the side view that
+        /// watches the player; the main camera is the player's own.</summary>
         static void BuildRace(string scene)
         {
             foreach (var section in new[] { "LoadTerrainPrefabFile", "LoadCityPrefabFile", "LoadRocksPrefabFile", "LoadPlanetPrefabFile", "LoadPropPrefabFile" })
                 Child((Transform)null, section);
-            Root<Xiangjigensui>("SideCamera").gameObject.AddComponent<Camera>();
+            Root<Xiangjigensui>("SideCamera");
             Fill(Root<Beijingzhuan>("Background"));
             Fill(Root<Xingqiu>("Scenery"));
             var controller = Root<Gamecontroller>("gamecontroller");
