@@ -322,7 +322,7 @@ public class AI : MonoBehaviour
     //设置飞船各种材质
     public void SetShipModel()
     {
-        TextAsset xmlText = Resources.Load(@"XML\AILevel", typeof(TextAsset)) as TextAsset;
+        TextAsset xmlText = Resources.Load(@"XML/AILevel", typeof(TextAsset)) as TextAsset;
         XmlDocument xmlDoc = new XmlDocument();
         xmlDoc.LoadXml(xmlText.text);
         XmlNodeList nodeList = xmlDoc.SelectSingleNode("AI").ChildNodes;
@@ -384,7 +384,7 @@ public class AI : MonoBehaviour
                     // renderer gets a fresh copy of one random colour.
                     if (trans.name != "penguan1" && trans.name != "penguan2" && trans.name != "ParticleSystem" && trans.GetComponent<Renderer>() != null)
                     {
-                        trans.GetComponent<Renderer>().sharedMaterial = Instantiate(Resources.Load("ShipMaterials\\StarSparrow_" + randomColorName)) as Material;
+                        trans.GetComponent<Renderer>().sharedMaterial = Instantiate(Resources.Load("ShipMaterials/StarSparrow_" + randomColorName)) as Material;
                     }
                 }
             }
@@ -713,8 +713,9 @@ public class AI : MonoBehaviour
                 frozenParticle.SetActive(false);
                 StopCoroutine("Chaojidan");
                 StopCoroutine("Jiansudan");
-                // Stopping SpeedUp first keeps its end-of-boost reset from overwriting the freeze.
+                // Stopping both boosts first keeps their end-of-boost reset from overwriting the freeze.
                 StopCoroutine("SpeedUp");
+                StopCoroutine("AccelerationBlanket");
                 StartCoroutine("Chaojidan");
                 PlaySound("Explosion");
             }
@@ -740,6 +741,7 @@ public class AI : MonoBehaviour
                 StopCoroutine("Chaojidan");
                 StopCoroutine("Jiansudan");
                 StopCoroutine("SpeedUp");
+                StopCoroutine("AccelerationBlanket");
                 StartCoroutine("Jiansudan");
                 PlaySound("SlowDown");
             }

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.IO.Compression;
 using System.Xml;
 using System.Xml.Serialization;
+using System.Globalization;
 using UnityEngine.UI;
 using DG.Tweening;
 
@@ -119,7 +120,7 @@ public class Gamecontroller : MonoBehaviour
     {
         // Missing file makes xml null and LoadXml below throws; the level number comes straight
         // from PlayerPrefs, so "LevelNum" must name an existing Level-N asset.
-        TextAsset xml = (TextAsset)Resources.Load("XML\\" + "Level-" + levelNember, typeof(TextAsset));
+        TextAsset xml = (TextAsset)Resources.Load("XML/" + "Level-" + levelNember, typeof(TextAsset));
         XmlDocument doc = new XmlDocument();
         doc.LoadXml(xml.text);
         // The file must have a Level root with a GameObject child holding all five sections; any
@@ -128,21 +129,21 @@ public class Gamecontroller : MonoBehaviour
         foreach (XmlElement Element1 in root.SelectSingleNode("LoadTerrainPrefabFile").ChildNodes)
         {
 
-            // Every attribute is parsed with float.Parse under the current culture, so the layout
-            // file must hold numbers in a format that culture accepts; a missing attribute gives
-            // an empty string and throws, stopping the whole level load.
-            float x = float.Parse(Element1.GetAttribute("posX"));
-            float y = float.Parse(Element1.GetAttribute("posY"));
-            float z = float.Parse(Element1.GetAttribute("posZ"));
-            float rotationx = float.Parse(Element1.GetAttribute("rotX"));
-            float rotationy = float.Parse(Element1.GetAttribute("rotY"));
-            float rotationz = float.Parse(Element1.GetAttribute("rotZ"));
-            float scalex = float.Parse(Element1.GetAttribute("scaX"));
-            float scaley = float.Parse(Element1.GetAttribute("scaY"));
-            float scalez = float.Parse(Element1.GetAttribute("scaZ"));
+            // Every attribute is parsed with float.Parse in the invariant culture, as the layout
+            // file holds them; a missing attribute gives an empty string and throws, stopping the
+            // whole level load.
+            float x = float.Parse(Element1.GetAttribute("posX"), CultureInfo.InvariantCulture);
+            float y = float.Parse(Element1.GetAttribute("posY"), CultureInfo.InvariantCulture);
+            float z = float.Parse(Element1.GetAttribute("posZ"), CultureInfo.InvariantCulture);
+            float rotationx = float.Parse(Element1.GetAttribute("rotX"), CultureInfo.InvariantCulture);
+            float rotationy = float.Parse(Element1.GetAttribute("rotY"), CultureInfo.InvariantCulture);
+            float rotationz = float.Parse(Element1.GetAttribute("rotZ"), CultureInfo.InvariantCulture);
+            float scalex = float.Parse(Element1.GetAttribute("scaX"), CultureInfo.InvariantCulture);
+            float scaley = float.Parse(Element1.GetAttribute("scaY"), CultureInfo.InvariantCulture);
+            float scalez = float.Parse(Element1.GetAttribute("scaZ"), CultureInfo.InvariantCulture);
             // LoadAsync(...).asset is read at once, before the request is known to be done; the
             // cast to GameObject yields null if the element name matches no prefab in that folder.
-            GameObject game = GameObject.Instantiate(Resources.LoadAsync("TerrainPrefabFile\\" + Element1.Name).asset) as GameObject;//创建obj对象
+            GameObject game = GameObject.Instantiate(Resources.LoadAsync("TerrainPrefabFile/" + Element1.Name).asset) as GameObject;//创建obj对象
             game.name = Element1.Name;
             // Each section expects a scene object of the same name to parent under; Find returns
             // null if it is absent or inactive, and the parent assignment then throws.
@@ -163,7 +164,7 @@ public class Gamecontroller : MonoBehaviour
                         //保存修改过的材质
                         if (a.GetComponent<Renderer>() != null)
                         {
-                            a.GetComponent<Renderer>().sharedMaterial = Instantiate(Resources.Load("TerrainPrefabFile\\Materials\\" + Element2.InnerText)) as Material;
+                            a.GetComponent<Renderer>().sharedMaterial = Instantiate(Resources.Load("TerrainPrefabFile/Materials/" + Element2.InnerText)) as Material;
                         }
                     }
                 }
@@ -173,16 +174,16 @@ public class Gamecontroller : MonoBehaviour
         foreach (XmlElement Element1 in root.SelectSingleNode("LoadCityPrefabFile").ChildNodes)
         {
 
-            float x = float.Parse(Element1.GetAttribute("posX"));
-            float y = float.Parse(Element1.GetAttribute("posY"));
-            float z = float.Parse(Element1.GetAttribute("posZ"));
-            float rotationx = float.Parse(Element1.GetAttribute("rotX"));
-            float rotationy = float.Parse(Element1.GetAttribute("rotY"));
-            float rotationz = float.Parse(Element1.GetAttribute("rotZ"));
-            float scalex = float.Parse(Element1.GetAttribute("scaX"));
-            float scaley = float.Parse(Element1.GetAttribute("scaY"));
-            float scalez = float.Parse(Element1.GetAttribute("scaZ"));
-            GameObject game = GameObject.Instantiate(Resources.LoadAsync("CityPrefabFile\\" + Element1.Name).asset) as GameObject;//创建obj对象
+            float x = float.Parse(Element1.GetAttribute("posX"), CultureInfo.InvariantCulture);
+            float y = float.Parse(Element1.GetAttribute("posY"), CultureInfo.InvariantCulture);
+            float z = float.Parse(Element1.GetAttribute("posZ"), CultureInfo.InvariantCulture);
+            float rotationx = float.Parse(Element1.GetAttribute("rotX"), CultureInfo.InvariantCulture);
+            float rotationy = float.Parse(Element1.GetAttribute("rotY"), CultureInfo.InvariantCulture);
+            float rotationz = float.Parse(Element1.GetAttribute("rotZ"), CultureInfo.InvariantCulture);
+            float scalex = float.Parse(Element1.GetAttribute("scaX"), CultureInfo.InvariantCulture);
+            float scaley = float.Parse(Element1.GetAttribute("scaY"), CultureInfo.InvariantCulture);
+            float scalez = float.Parse(Element1.GetAttribute("scaZ"), CultureInfo.InvariantCulture);
+            GameObject game = GameObject.Instantiate(Resources.LoadAsync("CityPrefabFile/" + Element1.Name).asset) as GameObject;//创建obj对象
             game.name = Element1.Name;
             game.transform.parent = GameObject.Find("LoadCityPrefabFile").transform;
             game.transform.position = new Vector3(x, y, z);
@@ -194,16 +195,16 @@ public class Gamecontroller : MonoBehaviour
         foreach (XmlElement Element1 in root.SelectSingleNode("LoadRocksPrefabFile").ChildNodes)
         {
 
-            float x = float.Parse(Element1.GetAttribute("posX"));
-            float y = float.Parse(Element1.GetAttribute("posY"));
-            float z = float.Parse(Element1.GetAttribute("posZ"));
-            float rotationx = float.Parse(Element1.GetAttribute("rotX"));
-            float rotationy = float.Parse(Element1.GetAttribute("rotY"));
-            float rotationz = float.Parse(Element1.GetAttribute("rotZ"));
-            float scalex = float.Parse(Element1.GetAttribute("scaX"));
-            float scaley = float.Parse(Element1.GetAttribute("scaY"));
-            float scalez = float.Parse(Element1.GetAttribute("scaZ"));
-            GameObject game = GameObject.Instantiate(Resources.LoadAsync("RocksPrefabFile\\" + Element1.Name).asset) as GameObject;//创建obj对象
+            float x = float.Parse(Element1.GetAttribute("posX"), CultureInfo.InvariantCulture);
+            float y = float.Parse(Element1.GetAttribute("posY"), CultureInfo.InvariantCulture);
+            float z = float.Parse(Element1.GetAttribute("posZ"), CultureInfo.InvariantCulture);
+            float rotationx = float.Parse(Element1.GetAttribute("rotX"), CultureInfo.InvariantCulture);
+            float rotationy = float.Parse(Element1.GetAttribute("rotY"), CultureInfo.InvariantCulture);
+            float rotationz = float.Parse(Element1.GetAttribute("rotZ"), CultureInfo.InvariantCulture);
+            float scalex = float.Parse(Element1.GetAttribute("scaX"), CultureInfo.InvariantCulture);
+            float scaley = float.Parse(Element1.GetAttribute("scaY"), CultureInfo.InvariantCulture);
+            float scalez = float.Parse(Element1.GetAttribute("scaZ"), CultureInfo.InvariantCulture);
+            GameObject game = GameObject.Instantiate(Resources.LoadAsync("RocksPrefabFile/" + Element1.Name).asset) as GameObject;//创建obj对象
             game.name = Element1.Name;
             game.transform.parent = GameObject.Find("LoadRocksPrefabFile").transform;
             game.transform.position = new Vector3(x, y, z);
@@ -215,16 +216,16 @@ public class Gamecontroller : MonoBehaviour
         foreach (XmlElement Element1 in root.SelectSingleNode("LoadPlanetPrefabFile").ChildNodes)
         {
 
-            float x = float.Parse(Element1.GetAttribute("posX"));
-            float y = float.Parse(Element1.GetAttribute("posY"));
-            float z = float.Parse(Element1.GetAttribute("posZ"));
-            float rotationx = float.Parse(Element1.GetAttribute("rotX"));
-            float rotationy = float.Parse(Element1.GetAttribute("rotY"));
-            float rotationz = float.Parse(Element1.GetAttribute("rotZ"));
-            float scalex = float.Parse(Element1.GetAttribute("scaX"));
-            float scaley = float.Parse(Element1.GetAttribute("scaY"));
-            float scalez = float.Parse(Element1.GetAttribute("scaZ"));
-            GameObject game = GameObject.Instantiate(Resources.LoadAsync("PlanetPrefabFile\\" + Element1.Name).asset) as GameObject;//创建obj对象
+            float x = float.Parse(Element1.GetAttribute("posX"), CultureInfo.InvariantCulture);
+            float y = float.Parse(Element1.GetAttribute("posY"), CultureInfo.InvariantCulture);
+            float z = float.Parse(Element1.GetAttribute("posZ"), CultureInfo.InvariantCulture);
+            float rotationx = float.Parse(Element1.GetAttribute("rotX"), CultureInfo.InvariantCulture);
+            float rotationy = float.Parse(Element1.GetAttribute("rotY"), CultureInfo.InvariantCulture);
+            float rotationz = float.Parse(Element1.GetAttribute("rotZ"), CultureInfo.InvariantCulture);
+            float scalex = float.Parse(Element1.GetAttribute("scaX"), CultureInfo.InvariantCulture);
+            float scaley = float.Parse(Element1.GetAttribute("scaY"), CultureInfo.InvariantCulture);
+            float scalez = float.Parse(Element1.GetAttribute("scaZ"), CultureInfo.InvariantCulture);
+            GameObject game = GameObject.Instantiate(Resources.LoadAsync("PlanetPrefabFile/" + Element1.Name).asset) as GameObject;//创建obj对象
             game.name = Element1.Name;
             game.transform.parent = GameObject.Find("LoadPlanetPrefabFile").transform;
             game.transform.position = new Vector3(x, y, z);
@@ -236,18 +237,18 @@ public class Gamecontroller : MonoBehaviour
         foreach (XmlElement Element1 in root.SelectSingleNode("LoadPropPrefabFile").ChildNodes)
         {
 
-            float x = float.Parse(Element1.GetAttribute("posX"));
-            float y = float.Parse(Element1.GetAttribute("posY"));
-            float z = float.Parse(Element1.GetAttribute("posZ"));
-            float rotationx = float.Parse(Element1.GetAttribute("rotX"));
-            float rotationy = float.Parse(Element1.GetAttribute("rotY"));
-            float rotationz = float.Parse(Element1.GetAttribute("rotZ"));
-            float scalex = float.Parse(Element1.GetAttribute("scaX"));
-            float scaley = float.Parse(Element1.GetAttribute("scaY"));
-            float scalez = float.Parse(Element1.GetAttribute("scaZ"));
+            float x = float.Parse(Element1.GetAttribute("posX"), CultureInfo.InvariantCulture);
+            float y = float.Parse(Element1.GetAttribute("posY"), CultureInfo.InvariantCulture);
+            float z = float.Parse(Element1.GetAttribute("posZ"), CultureInfo.InvariantCulture);
+            float rotationx = float.Parse(Element1.GetAttribute("rotX"), CultureInfo.InvariantCulture);
+            float rotationy = float.Parse(Element1.GetAttribute("rotY"), CultureInfo.InvariantCulture);
+            float rotationz = float.Parse(Element1.GetAttribute("rotZ"), CultureInfo.InvariantCulture);
+            float scalex = float.Parse(Element1.GetAttribute("scaX"), CultureInfo.InvariantCulture);
+            float scaley = float.Parse(Element1.GetAttribute("scaY"), CultureInfo.InvariantCulture);
+            float scalez = float.Parse(Element1.GetAttribute("scaZ"), CultureInfo.InvariantCulture);
             // Props load from the prefab folder rather than a section-named folder like the other
             // four.
-            GameObject game = GameObject.Instantiate(Resources.LoadAsync("prefab\\" + Element1.Name).asset) as GameObject;//创建obj对象
+            GameObject game = GameObject.Instantiate(Resources.LoadAsync("prefab/" + Element1.Name).asset) as GameObject;//创建obj对象
             game.name = Element1.Name;
             game.transform.parent = GameObject.Find("LoadPropPrefabFile").transform;
             game.transform.position = new Vector3(x, y, z);

@@ -33,8 +33,7 @@ public class Gnesuifeiji : MonoBehaviour
         {
             if (!das)
             {
-                // The loop does not break, so this object fills every empty slot of aiplayer, not
-                // just the first.
+                // The loop breaks once this object fills the first empty slot of aiplayer.
                 for (int i = 0; i < 5; i++)
                 {
                     if (uicam.aiplayer[i] == null)//加入到ai列表位置
@@ -44,6 +43,7 @@ public class Gnesuifeiji : MonoBehaviour
                         GetComponent<Mingcishezhi>().isdead = true;
                         GetComponent<Mingcishezhi>().playerName = playerName;
                         GetComponent<Mingcishezhi>().playerID = playerID;
+                        break;
                     }
 
                 }
@@ -57,6 +57,7 @@ public class Gnesuifeiji : MonoBehaviour
                         GetComponent<Mingcishezhi>().isdead = true;
                         GetComponent<Mingcishezhi>().playerName = playerName;
                         GetComponent<Mingcishezhi>().playerID = playerID;
+                        break;
                     }
 
                 }

@@ -181,10 +181,10 @@ public class Kaishikongzhi : MonoBehaviour
 			// Y scale grows from 0 to 1 over 0.5 s; the last step overshoots, hence the reset to
 			// 1.
 			currset += Time.deltaTime * 2f;
-			startbuybn.localScale = new Vector2(1f, currset);
+			startbuybn.localScale = new Vector3(1f, currset, 1f);
 			yield return 1;
 		}
-		startbuybn.localScale = new Vector2(1f, 1f);
+		startbuybn.localScale = new Vector3(1f, 1f, 1f);
 	}
 
 	private IEnumerator Feijikaiqilai()

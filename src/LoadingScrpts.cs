@@ -33,7 +33,7 @@ public class LoadingScrpts : MonoBehaviour
         async.allowSceneActivation = false;
         while (async.progress < 0.9f)
         {
-            toProgress = (int)async.progress * 100;
+            toProgress = (int)(async.progress * 100);
 
             SetLoadingPercentage(displayProgress);
 

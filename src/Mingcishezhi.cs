@@ -51,7 +51,7 @@ public class Mingcishezhi : MonoBehaviour
     }
     IEnumerator Mingzicibian()
     {
-        uICombat.mingciUI[playerID].gameObject.MoveTo(uICombat.mingciPos[mingci2].position,0.2f, 0, EaseType.linear);
+        uICombat.mingciUI[playerID].gameObject.MoveTo(uICombat.mingciPos[mingci].position,0.2f, 0, EaseType.linear);
         uICombat.mingciUI[playerID].gameObject.ScaleTo(new Vector3(1.1f, 1.1f, 1.1f), 0.1f,0, EaseType.linear);
         yield return new WaitForSeconds(0.1f);
         uICombat.mingciUI[playerID].gameObject.ScaleTo(new Vector3(1, 1, 1), 0.05f, 0, EaseType.linear);

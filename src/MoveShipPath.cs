@@ -82,9 +82,10 @@ public class MoveShipPath : MonoBehaviour
 	{
 		thisPosition = PlayerPrefs.GetInt("UIMissionNumber") / 10 % 10 - 1;
 		// Stop 0 and negative results, such as mission numbers under 10, start from the start
-		// markers instead.
+		// markers instead, at stop 0.
 		if (thisPosition <= 0)
 		{
+			thisPosition = 0;
 			shipCamera.transform.position = cameraStartPos.position;
 			ship.transform.position = shipStartPos.position;
 			ship.transform.rotation = shipStartPos.rotation;

@@ -194,7 +194,7 @@ public class PlayerControl : MonoBehaviour {
                         {
                             if (child.GetComponent<Renderer>() != null)
                             {
-                                child.GetComponent<Renderer>().sharedMaterial = Instantiate(Resources.Load("ShipMaterials\\StarSparrow_" + PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
+                                child.GetComponent<Renderer>().sharedMaterial = Instantiate(Resources.Load("ShipMaterials/StarSparrow_" + PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
                             }
                         }
                     }
@@ -602,6 +602,7 @@ public class PlayerControl : MonoBehaviour {
             StopCoroutine("Chaojidan");
             StopCoroutine("Jiansudan");
             StopCoroutine("SpeedUp");
+            StopCoroutine("AccelerationBlanket");
             StartCoroutine("Chaojidan");
             PlaySound("Explosion");
         }
@@ -628,6 +629,7 @@ public class PlayerControl : MonoBehaviour {
                 StopCoroutine("Chaojidan");
                 StopCoroutine("Jiansudan");
                 StopCoroutine("SpeedUp");
+                StopCoroutine("AccelerationBlanket");
                 StartCoroutine("Jiansudan");
                 PlaySound("SlowDown");
             }
@@ -709,14 +711,14 @@ public class PlayerControl : MonoBehaviour {
         Vector3 vector2;
         if (this.transform.position.x > 0)
         {
-            Vector3 vector = new Vector3(-1, this.transform.position.y + 1, 20);
+            Vector3 vector = new Vector3(-1, 1, 20);
             fxjiansu = Resources.Load("Cameraweozhji") as GameObject;
             vector2 = transform.position;//player位置
             xiangji = Instantiate(fxjiansu, vector2 + vector, Quaternion.identity);
         }
         else
         {
-            Vector3 vector = new Vector3(1, this.transform.position.y + 1, 20);
+            Vector3 vector = new Vector3(1, 1, 20);
             fxjiansu = Resources.Load("Cameraweozhji") as GameObject;
             vector2 = transform.position;//player位置
             xiangji = Instantiate(fxjiansu, vector2 + vector, Quaternion.identity);
@@ -789,6 +791,7 @@ public class PlayerControl : MonoBehaviour {
     IEnumerator Jiansudan()
     {
         DaojuTrue = true;
+        SpeedUpFlage = false;
         Danqijiasutexiao.SetActive(false);
         speedPowerUpParticle.SetActive(false);
         speedPowerDownParticle.SetActive(false);
@@ -821,6 +824,7 @@ public class PlayerControl : MonoBehaviour {
     {
         SuperMissileFlage = true;
         DaojuTrue = true;
+        SpeedUpFlage = false;
         Danqijiasutexiao.SetActive(false);
         speedPowerUpParticle.SetActive(false);
         frozenParticle.gameObject.SetActive(false);

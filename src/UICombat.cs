@@ -764,8 +764,7 @@ public class UICombat : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Counts the text up from 0 to value over 0.4 s. Lerp is clamped, so the first frames may
-	/// already show the full value.
+	/// Counts the text up from 0 to value over 0.4 s.
 	/// </summary>
 	private IEnumerator jieshupaiming2(Text tex, int value)
 	{
@@ -774,7 +773,7 @@ public class UICombat : MonoBehaviour
 		while (times > 0f)
 		{
 			times -= Time.deltaTime;
-			tex.text = Mathf.Lerp((float)value, 0f, times).ToString("0");
+			tex.text = Mathf.Lerp((float)value, 0f, times / 0.4f).ToString("0");
 			yield return 1;
 		}
 		yield break;

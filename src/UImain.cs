@@ -163,10 +163,9 @@ public class UImain : MonoBehaviour
 
 	void Start()
 	{
-		// The daily gift compares the stored day of the month with today's day. Only the day
-		// number is kept, so the same day in a later month also counts as already claimed. The
-		// panel is shown when the gift was taken today.
-		if (PlayerPrefs.GetInt("meiri") != DateTime.Now.Day)
+		// The daily gift compares the stored date, as a day number, with today's. The panel is
+		// shown when the gift was taken today.
+		if (PlayerPrefs.GetInt("meiri") != (int)DateTime.Today.ToOADate())
 		{
 			zudanglibao.SetActive(false);
         }
@@ -1077,8 +1076,8 @@ public class UImain : MonoBehaviour
 	public void Goumaichenggeng4()
 	{
 		PlayerPrefs.SetInt("_gold", PlayerPrefs.GetInt("_gold") + 20000);
-		// Storing today's day marks the daily gift as claimed until the day number changes.
-		PlayerPrefs.SetInt("meiri", DateTime.Now.Day);
+		// Storing today's date marks the daily gift as claimed until the date changes.
+		PlayerPrefs.SetInt("meiri", (int)DateTime.Today.ToOADate());
 		zudanglibao.SetActive(true);
 		GoldRefresh();
 		StopCoroutine("xiaoshiwait");
@@ -1380,7 +1379,7 @@ public class UImain : MonoBehaviour
 						// Each renderer receives its own instantiated copy of the skin material
 						// instead of the loaded asset.
 						child.GetComponent<Renderer>().sharedMaterial = Instantiate(
-							Resources.Load("ShipMaterials\\" + "StarSparrow_" +
+							Resources.Load("ShipMaterials/" + "StarSparrow_" +
 						PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
 					}
 				}
@@ -1391,7 +1390,7 @@ public class UImain : MonoBehaviour
 						child.name != "ParticleSystem" && child.GetComponent<Renderer>() != null)
 					{
 						child.GetComponent<Renderer>().sharedMaterial = Instantiate(
-							Resources.Load("ShipMaterials\\" + "StarSparrow_" +
+							Resources.Load("ShipMaterials/" + "StarSparrow_" +
 						PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
 					}
 				}
@@ -1402,7 +1401,7 @@ public class UImain : MonoBehaviour
 						child.name != "ParticleSystem" && child.GetComponent<Renderer>() != null)
 					{
 						child.GetComponent<Renderer>().sharedMaterial = Instantiate(
-							Resources.Load("ShipMaterials\\" + "StarSparrow_" +
+							Resources.Load("ShipMaterials/" + "StarSparrow_" +
 						PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
 					}
 				}
@@ -1738,7 +1737,7 @@ public class UImain : MonoBehaviour
 				child.name != "ParticleSystem" && child.GetComponent<Renderer>() != null)
 			{
 				child.GetComponent<Renderer>().sharedMaterial = Instantiate(
-					Resources.Load("ShipMaterials\\" + "StarSparrow_" +
+					Resources.Load("ShipMaterials/" + "StarSparrow_" +
 				PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
 			}
 		}
@@ -1749,7 +1748,7 @@ public class UImain : MonoBehaviour
 				child.name != "ParticleSystem" && child.GetComponent<Renderer>() != null)
 			{
 				child.GetComponent<Renderer>().sharedMaterial = Instantiate(
-					Resources.Load("ShipMaterials\\" + "StarSparrow_" +
+					Resources.Load("ShipMaterials/" + "StarSparrow_" +
 				PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
 			}
 		}
@@ -1760,7 +1759,7 @@ public class UImain : MonoBehaviour
 				child.name != "ParticleSystem" && child.GetComponent<Renderer>() != null)
 			{
 				child.GetComponent<Renderer>().sharedMaterial = Instantiate(
-					Resources.Load("ShipMaterials\\" + "StarSparrow_" +
+					Resources.Load("ShipMaterials/" + "StarSparrow_" +
 				PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
 			}
 		}
@@ -1927,7 +1926,7 @@ public class UImain : MonoBehaviour
 					PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub")!="")
 				{
 					child.GetComponent<Renderer>().sharedMaterial = Instantiate(
-						Resources.Load("ShipMaterials\\" + "StarSparrow_" +
+						Resources.Load("ShipMaterials/" + "StarSparrow_" +
 					PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
 				}
 			}
@@ -1939,7 +1938,7 @@ public class UImain : MonoBehaviour
 					PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub") != "")
 				{
 					child.GetComponent<Renderer>().sharedMaterial = Instantiate(
-						Resources.Load("ShipMaterials\\" + "StarSparrow_" +
+						Resources.Load("ShipMaterials/" + "StarSparrow_" +
 					PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
 				}
 			}
@@ -1951,7 +1950,7 @@ public class UImain : MonoBehaviour
 					PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub") != "")
 				{
 					child.GetComponent<Renderer>().sharedMaterial = Instantiate(
-						Resources.Load("ShipMaterials\\" + "StarSparrow_" +
+						Resources.Load("ShipMaterials/" + "StarSparrow_" +
 					PlayerPrefs.GetString("Ship" + airshipNub + "SkinNub"))) as Material;
 				}
 			}
@@ -1984,7 +1983,7 @@ public class UImain : MonoBehaviour
 	/// </summary>
 	IEnumerator StartLoad(int i)
 	{
-		TextAsset textAsset = (TextAsset)Resources.Load("XML\\" + "Level-" + i, typeof(TextAsset));
+		TextAsset textAsset = (TextAsset)Resources.Load("XML/" + "Level-" + i, typeof(TextAsset));
 		XmlDocument xmlDoc = new XmlDocument();
 		xmlDoc.LoadXml(textAsset.text);
 		XmlNode levelNameNode = xmlDoc.SelectSingleNode("Level").SelectSingleNode("LevelName");

@@ -17,7 +17,7 @@ public class Xuanzhuandaima : MonoBehaviour
         if (!isxingxing)
         {
 
-            transform.Rotate(new Vector3(0, 0, z + Time.deltaTime * speed));
+            transform.Rotate(new Vector3(0, 0, Time.deltaTime * speed));
         }else
         {
             // z accumulates here, so the angle is set absolutely, advancing speed degrees per

@@ -72,10 +72,13 @@ public class Zuikaishi : MonoBehaviour
         };
     
         // The kit's start registers the real-name global listeners that the handlers above hear.
+        // It has a backend on the Android device only.
+#if UNITY_ANDROID && !UNITY_EDITOR
         FenvaDex.Union.LGSDKDevKit.Init();
+#endif
         // On success, players whose first_real_name is still 0, the PlayerPrefs default, go to
-        // verification; others go straight to loading. A failed init is only logged, so no scene
-        // loads.
+        // verification; others go straight to loading. A failed init is logged and goes to
+        // loading, and verification waits for a start whose init succeeds.
         LGSDKCore.Init(delegate (LGInitSuccessInfo lgInitSuccessInfo)
         {
             Log.D("deviceID = " + lgInitSuccessInfo.DeviceID + "--installID =  " + lgInitSuccessInfo.InstallID
@@ -91,6 +94,7 @@ public class Zuikaishi : MonoBehaviour
         , delegate (int errorCode, string errorMessage)
         {
             Log.D(string.Format("Init Fail errCode = {0}, errMessage = {1}", errorCode, errorMessage));
+            StartCoroutine(Jiazayibu("MainUI"));
         });
     }
     private void Start()
@@ -117,7 +121,7 @@ public class Zuikaishi : MonoBehaviour
         op.allowSceneActivation = false;
         while (op.progress < 0.9f)
         {
-            toProgress = (int)op.progress * 100;
+            toProgress = (int)(op.progress * 100);
             SetLoadingPercentage(displayProgress);
             yield return new WaitForEndOfFrame();
         }

@@ -14,4 +14,14 @@ public class BootTests : Play
         Assert.Equal("MainUI", SceneManager.GetActiveScene().name);
         Assert.Equal(1, PlayerPrefs.GetInt("first_real_name"));
     }
+
+    [Fact]
+    public void AFailedSdkInitStillOpensTheMenu()
+    {
+        LGSDKJava.SdkState.FailNextInit(-1, "network");
+        Start("Boot");
+        Run(3);
+        Assert.True(Logged("Init Fail errCode = -1"));
+        Assert.Equal("MainUI", SceneManager.GetActiveScene().name);
+    }
 }

@@ -154,7 +154,7 @@ public class MenuTests : Play
         Assert.False(ui.zudanglibao.activeSelf);
         Press("UImain.UI4Gold20000Button");
         Assert.Equal(60000, PlayerPrefs.GetInt("_gold"));
-        Assert.Equal(DateTime.Now.Day, PlayerPrefs.GetInt("meiri"));
+        Assert.Equal((int)DateTime.Today.ToOADate(), PlayerPrefs.GetInt("meiri"));
         Start("MainUI");
         Run(0.1f);
         Assert.True(UImain.instece.zudanglibao.activeSelf);

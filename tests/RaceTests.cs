@@ -88,6 +88,18 @@ public class RaceTests : Play
         RunUntil(() => player.playerspeed == player.initialPlayerSpeed, 3);
     }
 
+    [Fact]
+    public void ASuperMissileHitEndsASpeedRingBoost()
+    {
+        Go(Race());
+        var player = Player;
+        RunUntil(() => player.playerspeed > player.initialPlayerSpeed, 14);
+        Run(1);
+        player.SuperMisslileHit();
+        Run(3);
+        Assert.Equal(0, player.playerspeed);
+    }
+
     /// <summary>Puts rival 1 well ahead, so the player ranks second with it in front.</summary>
     static AI RivalAhead(UICombat ui)
     {
@@ -118,15 +130,16 @@ public class RaceTests : Play
         var ui = Go(Race());
         var leader = RivalAhead(ui);
         Run(1);
+        leader.StartCoroutine("AccelerationBlanket");
         ui.jineng.jnshu.Add(0);
         Press("Jinengrang.UseSkill", "0");
         RunUntil(() => leader.aISpeed == 0, 5);
         Assert.Null(GameObject.Find("MisslileSuper(Clone)"));
         float z = leader.transform.position.z;
-        Run(0.5f);
+        Run(3);
         Assert.True(leader.frozenParticle.activeSelf);
         Assert.True(leader.transform.position.z < z + 1);
-        Run(4);
+        Run(1.5f);
         Assert.False(leader.frozenParticle.activeSelf);
         Assert.True(leader.transform.position.z > z + 1);
     }
@@ -176,6 +189,7 @@ public class RaceTests : Play
         Press("UICombat.UIStartGambleGoldButton", "1");
         Go(ui);
         foreach (var rival in Rivals) rival.enabled = false;
+        ui.uIFinish.transform.Find("Medal").eulerAngles = new Vector3(0, 0, 30);
         RunUntil(() => ui.wanchengBtn.activeSelf, 70);
         Assert.Equal("Race complete", ui.TextFinsh.text);
         Assert.Equal(0, Player.GetComponent<Mingcishezhi>().mingci);

@@ -125,10 +125,15 @@ public class SdkTests : Play
         Run(0.1f);
         Click("real_name_system", "check_if_the_real_name_authentication");
         Assert.True(Logged("Toast: get device Verified onSuc isRealNameVerified:False---isAdult:False"));
+        SdkState.VerifyNextAsMinor();
         Click("real_name_system", "real_name_authentication");
-        Assert.True(Logged("Toast: RealNameVerified onSuc isAdult:True"));
+        Assert.True(Logged("Toast: RealNameVerified onSuc isAdult:False"));
         Click("real_name_system", "check_if_the_real_name_authentication");
-        Assert.True(Logged("isRealNameVerified:True---isAdult:True"));
+        Assert.True(Logged("isRealNameVerified:True---isAdult:False"));
+        (bool, bool) answer = default;
+        FenvaDex.Union.LGSDKDevKit.RealNameService.CheckDeviceRealName((verified, adult) => answer = (verified, adult));
+        Run(0.1f);
+        Assert.Equal((true, false), answer);
     }
 
     [Fact]

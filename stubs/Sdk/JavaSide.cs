@@ -1,6 +1,6 @@
 // Stand-in for the SDK's Java side behind AndroidJavaObject: the managers the LGAndroid* backends call. Real-name,
 // play-time limit, sensitive words (against sensitive-words.txt), pages, deep links, device info, float ball, crash
-// reporting. Tests reach the play-time limit and real-name failures through SdkState.
+// reporting. Tests reach the play-time limit, real-name failures, a verified minor and a failed init through SdkState.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,6 +17,7 @@ namespace LGSDKJava
         public string SsID { get; set; }
         public string UserUniqueID { get; set; }
         public bool RealNameVerified { get; set; }
+        public bool Adult { get; set; }
     }
 
     public static class SdkState
@@ -24,6 +25,7 @@ namespace LGSDKJava
         internal static readonly object Activity = new object();
         private static DeviceIds device;
         private static (int code, string message)? nextFailure;
+        internal static bool nextMinor;
         internal static AndroidJavaProxy realNameGlobal, antiAddictionGlobal, deepLink;
         internal static bool deviceInfoClosed;
 
@@ -57,6 +59,16 @@ namespace LGSDKJava
 
         /// <summary>Test side: the next verification (after a restart too) answers this failure instead of verifying.</summary>
         public static void FailNextVerification(int code, string message) => nextFailure = (code, message);
+
+        private static (int code, string message)? nextInitFailure;
+
+        /// <summary>Test side: the next SDK init answers this failure, as it does with no network.</summary>
+        public static void FailNextInit(int code, string message) => nextInitFailure = (code, message);
+
+        internal static (int code, string message)? TakeInitFailure() { var f = nextInitFailure; nextInitFailure = null; return f; }
+
+        /// <summary>Test side: the next verification finds a minor.</summary>
+        public static void VerifyNextAsMinor() => nextMinor = true;
 
         internal static (int code, string message)? TakeFailure() { var f = nextFailure; nextFailure = null; return f; }
 
@@ -92,15 +104,15 @@ namespace LGSDKJava
         public void setGlobalRealNameAuthCallback(AndroidJavaProxy callback) => SdkState.realNameGlobal = callback;
         public void setAntiAddictionGlobalCallback(AndroidJavaProxy callback) => SdkState.antiAddictionGlobal = callback;
 
-        /// <summary>Reports this device's state: verified or not, and adult once verified.</summary>
+        /// <summary>Reports this device's state: verified or not, and adult or not.</summary>
         public void checkDeviceRealName(AndroidJavaProxy callback)
         {
             bool verified = SdkState.Device.RealNameVerified;
             Log.D("real-name check: verified=" + verified);
-            callback.Invoke("onSuccess", new object[] { verified, verified });
+            callback.Invoke("onSuccess", new object[] { verified, SdkState.Device.Adult });
         }
 
-        /// <summary>Verification: the user is verified as an adult and the global callback hears of it.</summary>
+        /// <summary>Verification: the user is verified, as an adult unless a test set a minor, and the global callback hears of it.</summary>
         public void realNameAuth(AndroidJavaObject activity)
         {
             var failure = SdkState.TakeFailure();
@@ -111,9 +123,11 @@ namespace LGSDKJava
                 return;
             }
             SdkState.Device.RealNameVerified = true;
+            SdkState.Device.Adult = !SdkState.nextMinor;
+            SdkState.nextMinor = false;
             SdkState.Save();
-            Log.D("real-name verification: adult verified");
-            SdkState.realNameGlobal?.Invoke("onSuccess", new object[] { true, true });
+            Log.D("real-name verification: " + (SdkState.Device.Adult ? "adult" : "minor") + " verified");
+            SdkState.realNameGlobal?.Invoke("onSuccess", new object[] { true, SdkState.Device.Adult });
         }
     }
 

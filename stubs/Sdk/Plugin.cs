@@ -68,6 +68,12 @@ public static class LGSDKCore
 
     public static void Init(Action<LGInitSuccessInfo> onSuccess, Action<int, string> onFail)
     {
+        var failure = LGSDKJava.SdkState.TakeInitFailure();
+        if (failure.HasValue)
+        {
+            UnityDispatcher.PostTask(() => onFail(failure.Value.code, failure.Value.message));
+            return;
+        }
         var device = LGSDKJava.SdkState.Device;
         Log.D("init: device " + device.DeviceID);
         UnityDispatcher.PostTask(() => onSuccess(new LGInitSuccessInfo

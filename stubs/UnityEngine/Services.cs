@@ -88,24 +88,21 @@ namespace UnityEngine
         /// <summary>Folder of the game's text assets (copied beside the program from src/Resources).</summary>
         public static string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
-        private static string Key(string path) => path.Replace('\\', '/');
-
         /// <summary>Host side: the asset that Load returns for this path (a prefab is built once, as an asset).</summary>
-        public static void Register(string path, Func<Object> provider) => providers[Key(path)] = provider;
+        public static void Register(string path, Func<Object> provider) => providers[path] = provider;
         public static void RegisterPrefab(string path, Func<GameObject> build) => Register(path, () => Engine.BuildAsset(build));
         internal static void Reset() => loaded.Clear();
 
         public static Object Load(string path)
         {
-            string key = Key(path);
-            if (loaded.TryGetValue(key, out var asset)) return asset;
-            if (providers.TryGetValue(key, out var provider)) asset = provider();
+            if (loaded.TryGetValue(path, out var asset)) return asset;
+            if (providers.TryGetValue(path, out var provider)) asset = provider();
             else
             {
-                var file = new[] { ".xml", ".txt", ".json" }.Select(e => Path.Combine(Root, key + e)).FirstOrDefault(File.Exists);
-                if (file != null) asset = new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(key) };
+                var file = new[] { ".xml", ".txt", ".json" }.Select(e => Path.Combine(Root, path + e)).FirstOrDefault(File.Exists);
+                if (file != null) asset = new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
             }
-            if (asset != null) { asset.name = asset.name == "" ? Path.GetFileName(key) : asset.name; loaded[key] = asset; }
+            if (asset != null) { asset.name = asset.name == "" ? Path.GetFileName(path) : asset.name; loaded[path] = asset; }
             return asset;
         }
         public static Object Load(string path, Type systemTypeInstance) { var a = Load(path); return systemTypeInstance.IsInstanceOfType(a) ? a : null; }

@@ -10,14 +10,16 @@ namespace FenvaDex.Union
         private void Awake()
         {
             Log.D("CurrentSdkVersion : " + CoreConst.UnionSDKServerVersionName);
-            // Off the Android device this service has no backend and the call throws
-            // NotImplementedException.
+            // Off the Android device this service has no backend and the call would throw
+            // NotImplementedException, so it is made on the device only.
+#if UNITY_ANDROID && !UNITY_EDITOR
             LGSDKDevKit.DevKitBaseService.Android_RegisterDeepLinkInnerCallBack(message =>
             {
                 string mes = "收到H5消息" + message;
                 Log.D(mes);
                 ToastManager.Instance.ShowToast(mes);
             });
+#endif
             Singeton<LGAppLogService>.Instance.Android_registerAbConfigGetListener((changed, abConfig) =>
             {
                 Log.D("abConfig --- " + abConfig);
@@ -55,7 +57,9 @@ namespace FenvaDex.Union
                     Debug.Log("防沉迷弹窗已自动弹出，游戏可关闭应用");
                 }
             };
+#if UNITY_ANDROID && !UNITY_EDITOR
             LGSDKDevKit.Init();
+#endif
             // Success and failure are both reported as toasts so a tester can see startup
             // progress.
             LGSDKCore.Init(lgInitSuccessInfo =>

@@ -61,7 +61,7 @@ namespace FenvaDex.Union
                 {
                     // Proxy methods are called from the Java side, so handlers are queued through
                     // UnityDispatcher instead of run inline.
-                    UnityDispatcher.PostTask(() => { _onSuccess(isAdult, isRealNameValid); });
+                    UnityDispatcher.PostTask(() => { _onSuccess(isRealNameValid, isAdult); });
                 }
             }
 

@@ -30,7 +30,8 @@ namespace FenvaDex.Union
                 }
                 // Adds the component only when missing, so repeated access never stacks
                 // duplicates.
-                if (gameObject.GetComponent<T> ()== null)
+                _instance = gameObject.GetComponent<T> ();
+                if (_instance == null)
                 {
                     _instance = gameObject.AddComponent<T>();
                 }

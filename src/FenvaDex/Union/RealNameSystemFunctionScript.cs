@@ -18,9 +18,8 @@ namespace FenvaDex.Union
                     break;
 
                 case "check_if_the_real_name_authentication":
-                    // The success callback receives isAdult first, then isRealNameVerified. The
-                    // log prints them in the opposite order.
-                    LGSDKDevKit.RealNameService.CheckDeviceRealName((bool isAdult, bool isRealNameVerified) =>
+                    // The success callback receives isRealNameVerified first, then isAdult.
+                    LGSDKDevKit.RealNameService.CheckDeviceRealName((bool isRealNameVerified, bool isAdult) =>
                     {
                         string succlog = "get device Verified onSuc isRealNameVerified:" + isRealNameVerified.ToString() + "---isAdult:" + isAdult.ToString();
                         UnityEngine.Debug.Log(succlog);
