@@ -124,12 +124,12 @@ public class Kaishikongzhi : MonoBehaviour
 		Transform curran = uimans.temporaryship3.transform;
 		foreach (GameObject engines in curran.GetComponent<LevelController>().Engines)
 		{
-			engines.SetActive(value: true);
+			engines.SetActive(true);
 		}
-		shikong.SetActive(value: true);
+		shikong.SetActive(true);
 		uimans.PlayMenuSound(14);
 		yield return new WaitForSeconds(3.5f);
-		chuansong.SetActive(value: true);
+		chuansong.SetActive(true);
 		uimans.PlayMenuSound(15);
 		yield return new WaitForSeconds(5.5f);
 		// Alpha falls from 0.408 at 0.2 per second, so the fade takes about 2 s; only alpha
@@ -145,13 +145,13 @@ public class Kaishikongzhi : MonoBehaviour
 		}
 		foreach (GameObject engines2 in curran.GetComponent<LevelController>().Engines)
 		{
-			engines2.SetActive(value: false);
+			engines2.SetActive(false);
 		}
 		StartCoroutine("dsa");
 		yield return new WaitForSeconds(3f);
-		feichuan.gameObject.SetActive(value: false);
-		cam.gameObject.SetActive(value: true);
-		feichuan22.SetActive(value: false);
+		feichuan.gameObject.SetActive(false);
+		cam.gameObject.SetActive(true);
+		feichuan22.SetActive(false);
 		StartCoroutine("UImanchuxian");
 		uimans.PlayMenuSound(2);
 	}
@@ -214,13 +214,13 @@ public class Kaishikongzhi : MonoBehaviour
 		}
 		foreach (Transform uimansobj in uiman)
 		{
-			uimansobj.gameObject.SetActive(value: false);
+			uimansobj.gameObject.SetActive(false);
 		}
-		uiMa.SetActive(value: true);
+		uiMa.SetActive(true);
 		yield return new WaitForSeconds(0.3f);
 		for (int i = 0; i < uiman.Length; i++)
 		{
-			uiman[i].gameObject.SetActive(value: true);
+			uiman[i].gameObject.SetActive(true);
 			yield return new WaitForSeconds(0.15f);
 		}
 		// Flight-only objects are destroyed once the menu is shown, on either path.

@@ -29,7 +29,7 @@ public class LoadSceneNode : MonoBehaviour
 	{
 		foreach (Transform item in pa2)
 		{
-			item.gameObject.SetActive(value: true);
+			item.gameObject.SetActive(true);
 		}
 	}
 
@@ -37,7 +37,7 @@ public class LoadSceneNode : MonoBehaviour
 	{
 		foreach (Transform item in pa2)
 		{
-			item.gameObject.SetActive(value: false);
+			item.gameObject.SetActive(false);
 		}
 	}
 

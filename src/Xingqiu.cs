@@ -39,11 +39,11 @@ public class Xingqiu : MonoBehaviour
 		{
 			if (item.position.z > cam.position.z + 150f)
 			{
-				item.gameObject.SetActive(value: false);
+				item.gameObject.SetActive(false);
 			}
 			else
 			{
-				item.gameObject.SetActive(value: true);
+				item.gameObject.SetActive(true);
 			}
 			if (item.position.z < cam.position.z - 150f)
 			{
@@ -54,11 +54,11 @@ public class Xingqiu : MonoBehaviour
 		{
 			if (item2.position.z > cam.position.z + 150f)
 			{
-				item2.gameObject.SetActive(value: false);
+				item2.gameObject.SetActive(false);
 			}
 			else
 			{
-				item2.gameObject.SetActive(value: true);
+				item2.gameObject.SetActive(true);
 			}
 			if (item2.position.z < cam.position.z - 150f)
 			{
@@ -99,7 +99,7 @@ public class Xingqiu : MonoBehaviour
 		// frame.
 		foreach (Transform item in base.transform)
 		{
-			item.gameObject.SetActive(value: false);
+			item.gameObject.SetActive(false);
 		}
 	}
 
@@ -116,7 +116,7 @@ public class Xingqiu : MonoBehaviour
 		}
 		foreach (Transform item in airloadParent)
 		{
-			item.gameObject.SetActive(value: false);
+			item.gameObject.SetActive(false);
 		}
 	}
 }
