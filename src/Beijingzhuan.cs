@@ -16,7 +16,7 @@ public class Beijingzhuan : MonoBehaviour
 
 	private void Update()
 	{
-		if ((bool)player)
+		if (player)
 		{
 			// Follows the player on x and z but keeps its own height.
 			zheg.transform.position = new Vector3(player.transform.position.x, zheg.transform.position.y, player.transform.position.z);

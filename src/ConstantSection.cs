@@ -23,7 +23,7 @@ public class ConstantSection : LevelSection {
 	public override GameObject GenerateBlock(float xPos, float zPos) {
 		// Blocks sit at height 0 with no rotation.
 		Vector3 location = new Vector3(xPos, 0, zPos);
-		GameObject instance = Object.Instantiate(block, location, Quaternion.identity) as GameObject;
+		GameObject instance = Object.Instantiate(block, location, Quaternion.identity);
 		return instance;
 	}
 	

@@ -125,10 +125,10 @@ public class PlayerControl : MonoBehaviour {
         {
             if (item.name == soundName)
             {
-                AudioSource sfxAudio = gameObject.AddComponent<AudioSource>() as AudioSource;
+                AudioSource sfxAudio = gameObject.AddComponent<AudioSource>();
                 sfxAudio.playOnAwake = false;
                 sfxAudio.spatialBlend = 1.0f;
-                sfxAudio.clip = item as AudioClip;
+                sfxAudio.clip = item;
                 sfxAudio.Play();
                 StartCoroutine(shanchuds(sfxAudio));
                 return;

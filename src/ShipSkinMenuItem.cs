@@ -17,7 +17,7 @@ public class ShipSkinMenuItem : ShopMenuItem
 	public override void UpdateStatus()
 	{
 		base.UpdateStatus();
-		if ((bool)skin && skin.IsActiveSkin())
+		if (skin && skin.IsActiveSkin())
 		{
 			statusText.text = "ACTIVE";
 		}

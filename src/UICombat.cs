@@ -96,7 +96,7 @@ public class UICombat : MonoBehaviour
 		this.Netzanting.SetActive(false);
 		UICombat.instance = this;
 		this.menuSound = GameObject.Find("MenuSounds").GetComponent<MenuSound>();
-		this.hinges = (FindObjectsOfType(typeof(AI)) as AI[]);
+		this.hinges = FindObjectsOfType(typeof(AI)) as AI[];
 		this.uIStartGold.text = "" + PlayerPrefs.GetInt("_gold");
 		if (PlayerPrefs.GetInt("GameTutorial") == 0)
 		{
@@ -562,7 +562,7 @@ public class UICombat : MonoBehaviour
 	/// </summary>
 	private IEnumerator jinbixiaoguo()
 	{
-		GameObject jb = Instantiate<GameObject>(this.goldPrefib, new Vector2((float)Screen.width / 2f, (float)Screen.height / 2f), Quaternion.identity);
+		GameObject jb = Instantiate(this.goldPrefib, new Vector2(Screen.width / 2f, Screen.height / 2f), Quaternion.identity);
 		jb.transform.parent = this.uICombat.transform;
 		jb.transform.DOMove(this.goldPos.transform.position, 0.5f, false);
 		jb.transform.DORotate(new Vector3(0f, -180f, 0f), 0.5f, RotateMode.Fast);
@@ -773,7 +773,7 @@ public class UICombat : MonoBehaviour
 		while (times > 0f)
 		{
 			times -= Time.deltaTime;
-			tex.text = Mathf.Lerp((float)value, 0f, times / 0.4f).ToString("0");
+			tex.text = Mathf.Lerp(value, 0f, times / 0.4f).ToString("0");
 			yield return 1;
 		}
 		yield break;
