@@ -38,12 +38,12 @@ public class UICombat : MonoBehaviour
 
 	private void StartLaodPlayer()
 	{
-		GameObject gameObject = Instantiate(Resources.LoadAsync("scene/Player").asset) as GameObject;
-		this.aiplayer[0] = gameObject.transform;
-		gameObject.name = "Player";
-		this.jineng.player = gameObject.GetComponent<PlayerControl>();
-		gameObject.GetComponent<PlayerControl>().jineng = this.jineng;
-		gameObject.GetComponent<PlayerControl>().uICombat = base.GetComponent<UICombat>();
+		GameObject playerObject = Instantiate(Resources.LoadAsync("scene/Player").asset) as GameObject;
+		this.aiplayer[0] = playerObject.transform;
+		playerObject.name = "Player";
+		this.jineng.player = playerObject.GetComponent<PlayerControl>();
+		playerObject.GetComponent<PlayerControl>().jineng = this.jineng;
+		playerObject.GetComponent<PlayerControl>().uICombat = base.GetComponent<UICombat>();
 		Resources.UnloadUnusedAssets();
 	}
 
@@ -53,25 +53,24 @@ public class UICombat : MonoBehaviour
 	/// </summary>
 	private void StartLaodPlayerAI(Vector3 ve3, int val)
 	{
-		GameObject gameObject = Instantiate(Resources.LoadAsync("scene/PlayerAI").asset) as GameObject;
-		gameObject.transform.position = ve3;
-		gameObject.GetComponent<AI>().aiid = val;
-		this.aiplayer[val] = gameObject.transform;
+		GameObject aiObject = Instantiate(Resources.LoadAsync("scene/PlayerAI").asset) as GameObject;
+		aiObject.transform.position = ve3;
+		aiObject.GetComponent<AI>().aiid = val;
+		this.aiplayer[val] = aiObject.transform;
 		if (val == 1)
 		{
-			gameObject.name = "PlayerAI";
+			aiObject.name = "PlayerAI";
 		}
 		else
 		{
-			gameObject.name = "PlayerAI (" + (val - 1) + ")";
+			aiObject.name = "PlayerAI (" + (val - 1) + ")";
 		}
 		Resources.UnloadUnusedAssets();
 	}
 
 	private void Start()
 	{
-		PlayerControl component = this.aiplayer[0].GetComponent<PlayerControl>();
-		this.texiaodaoshu.position = new Vector3(component.transform.position.x, this.texiaodaoshu.position.y, this.texiaodaoshu.position.z);
+		this.texiaodaoshu.position = new Vector3(this.aiplayer[0].position.x, this.texiaodaoshu.position.y, this.texiaodaoshu.position.z);
 		if (PlayerPrefs.GetString("YUYANNAGE").Equals("ZH"))
 		{
 			// Each rival draws one of the four names from its own list, so aiplayer must hold
@@ -117,7 +116,7 @@ public class UICombat : MonoBehaviour
 		{
 			// A random two-digit value is shown as the decimal part of the speed, so the readout
 			// flickers while the race runs and shows .00 after it ends.
-			this.suijishu = global::UnityEngine.Random.Range(10, 99);
+			this.suijishu = UnityEngine.Random.Range(10, 99);
 		}
 		else
 		{
@@ -234,10 +233,9 @@ public class UICombat : MonoBehaviour
 		{
 			this.player.enabled = true;
 			this.player.playerspeed = this.player.initialPlayerSpeed;
-			AI[] array = FindObjectsOfType(typeof(AI)) as AI[];
-			for (int i = 0; i < array.Length; i++)
+			foreach (AI ai in FindObjectsOfType(typeof(AI)) as AI[])
 			{
-				array[i].enabled = true;
+				ai.enabled = true;
 			}
 		}
 		else
@@ -246,7 +244,6 @@ public class UICombat : MonoBehaviour
 		}
 		this.iskaishi = true;
 		ADController.instence.hidefloatAD();
-		yield break;
 	}
 
 	/// <summary>
@@ -270,18 +267,15 @@ public class UICombat : MonoBehaviour
 			this.gameTutorialCombatSteps[this.step].SetActive(true);
 			break;
 		case 2:
-		{
 			this.gameTutorialCombatSteps[this.step].SetActive(false);
 			this.step++;
 			this.player.enabled = true;
 			this.player.playerspeed = this.player.initialPlayerSpeed;
-			AI[] array = this.hinges;
-			for (int i = 0; i < array.Length; i++)
+			foreach (AI ai in this.hinges)
 			{
-				array[i].enabled = true;
+				ai.enabled = true;
 			}
 			break;
-		}
 		case 3:
 			this.gameTutorialCombatSteps[this.step].SetActive(true);
 			this.step++;
@@ -319,18 +313,15 @@ public class UICombat : MonoBehaviour
 			this.step++;
 			break;
 		case 12:
-		{
 			this.gameTutorialCombatSteps[this.step - 5].SetActive(false);
 			this.player.enabled = true;
-			AI[] array = this.hinges;
-			for (int i = 0; i < array.Length; i++)
+			foreach (AI ai in this.hinges)
 			{
-				array[i].enabled = true;
+				ai.enabled = true;
 			}
 			this.step++;
 			ADController.instence.Maidian("tutorial_end", "", "");
 			break;
-		}
 		}
 		// Progress is saved after every press, including presses past the last case.
 		PlayerPrefs.SetInt("jiaochengjindu", this.step);
@@ -342,26 +333,26 @@ public class UICombat : MonoBehaviour
 	/// </summary>
 	public void UIStartGambleGoldButton(int i)
 	{
-		int num = 0;
+		int wager = 0;
 		switch (i)
 		{
 		case 0:
-			num = 0;
+			wager = 0;
 			break;
 		case 1:
 			this.GambleGoldbutton1.text = this.GambleGoldMoney1.ToString();
-			num = this.GambleGoldMoney1;
-			this.jiangli1.text = Language.Get("JIANGLIJINBI1") + num * 3;
-			this.jiangli2.text = Language.Get("JIANGLIJINBI2") + num * 2;
-			this.jiangli3.text = Language.Get("JIANGLIJINBI3") + num;
+			wager = this.GambleGoldMoney1;
+			this.jiangli1.text = Language.Get("JIANGLIJINBI1") + wager * 3;
+			this.jiangli2.text = Language.Get("JIANGLIJINBI2") + wager * 2;
+			this.jiangli3.text = Language.Get("JIANGLIJINBI3") + wager;
 			break;
 		case 2:
 			this.GambleGoldbutton2.text = this.GambleGoldMoney2.ToString();
-			num = this.GambleGoldMoney2;
+			wager = this.GambleGoldMoney2;
 			break;
 		case 3:
 			this.GambleGoldbutton3.text = this.GambleGoldMoney3.ToString();
-			num = this.GambleGoldMoney3;
+			wager = this.GambleGoldMoney3;
 			break;
 		}
 		if (PlayerPrefs.GetInt("_gold") < 0)
@@ -370,7 +361,7 @@ public class UICombat : MonoBehaviour
 		}
 		else
 		{
-			this.gambleGold = num;
+			this.gambleGold = wager;
 			this.GambleGold.text = "" + this.gambleGold;
 		}
 	}
@@ -384,15 +375,15 @@ public class UICombat : MonoBehaviour
 	{
 		this.uICombat.SetActive(false);
 		this.uIPause.SetActive(true);
-		foreach (Transform transform in this.aiplayer)
+		foreach (Transform racer in this.aiplayer)
 		{
-			if (transform.gameObject.GetComponent<PlayerControl>())
+			if (racer.gameObject.GetComponent<PlayerControl>())
 			{
-				transform.gameObject.GetComponent<PlayerControl>().enabled = false;
+				racer.gameObject.GetComponent<PlayerControl>().enabled = false;
 			}
-			if (transform.gameObject.GetComponent<AI>())
+			if (racer.gameObject.GetComponent<AI>())
 			{
-				transform.gameObject.GetComponent<AI>().enabled = false;
+				racer.gameObject.GetComponent<AI>().enabled = false;
 			}
 		}
 	}
@@ -447,7 +438,6 @@ public class UICombat : MonoBehaviour
 			yield return new WaitForSeconds(2f);
 			this.player.playerspeed = this.player.initialPlayerSpeed;
 		}
-		yield break;
 	}
 
 	/// <summary>
@@ -456,11 +446,11 @@ public class UICombat : MonoBehaviour
 	/// </summary>
 	private void Mingci()
 	{
-		foreach (Transform transform in this.aiplayer)
+		foreach (Transform racer in this.aiplayer)
 		{
-			if (!this.wanjia.Contains(transform))
+			if (!this.wanjia.Contains(racer))
 			{
-				this.wanjia.Add(transform);
+				this.wanjia.Add(racer);
 			}
 		}
 		if (!this.gamecontroller.gameFinsh)
@@ -500,8 +490,7 @@ public class UICombat : MonoBehaviour
 			{
 				return 1;
 			}
-			Vector3 position = b.position;
-			return position.z.CompareTo(a.position.z);
+			return b.position.z.CompareTo(a.position.z);
 		});
 		for (int i = 0; i < this.wanjia.Count; i++)
 		{
@@ -539,7 +528,6 @@ public class UICombat : MonoBehaviour
 			yield return 1;
 		}
 		this.lianjicishu = 0;
-		yield break;
 	}
 
 	public void Lianjicishuchuan()
@@ -575,7 +563,6 @@ public class UICombat : MonoBehaviour
 		this.goldText.text = "" + this.gold;
 		yield return new WaitForSeconds(0.1f);
 		this.goldText.transform.DOScale(new Vector3(1f, 1f, 1f), 0.1f);
-		yield break;
 	}
 
 	/// <summary>
@@ -587,7 +574,6 @@ public class UICombat : MonoBehaviour
 		this.playerScoreText.transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.2f);
 		yield return new WaitForSeconds(0.2f);
 		this.playerScoreText.transform.DOScale(new Vector3(1f, 1f, 1f), 0.2f);
-		yield break;
 	}
 
 	public void PlayZongFenshu(int fenshu)
@@ -606,15 +592,15 @@ public class UICombat : MonoBehaviour
 	{
 		this.uIPause.SetActive(false);
 		this.uICombat.SetActive(true);
-		foreach (Transform transform in this.aiplayer)
+		foreach (Transform racer in this.aiplayer)
 		{
-			if (transform.gameObject.GetComponent<PlayerControl>())
+			if (racer.gameObject.GetComponent<PlayerControl>())
 			{
-				transform.gameObject.GetComponent<PlayerControl>().enabled = true;
+				racer.gameObject.GetComponent<PlayerControl>().enabled = true;
 			}
-			if (transform.gameObject.GetComponent<AI>())
+			if (racer.gameObject.GetComponent<AI>())
 			{
-				transform.gameObject.GetComponent<AI>().enabled = true;
+				racer.gameObject.GetComponent<AI>().enabled = true;
 			}
 		}
 	}
@@ -677,7 +663,6 @@ public class UICombat : MonoBehaviour
 		PlayerPrefs.SetString("LevelNameScene", "MainUI");
 		SceneManager.LoadScene("Loading");
 		yield return new WaitForSeconds(0.1f);
-		yield break;
 	}
 
 	/// <summary>
@@ -709,38 +694,23 @@ public class UICombat : MonoBehaviour
 		}
 		else
 		{
-			int mingci = this.player.GetComponent<Mingcishezhi>().mingci;
-			if (mingci != 0)
+			switch (this.player.GetComponent<Mingcishezhi>().mingci)
 			{
-				if (mingci != 1)
-				{
-					if (mingci != 2)
-					{
-						if (mingci != 3)
-						{
-							if (mingci == 4)
-							{
-								this.mingcitex.text = "Fifth";
-							}
-						}
-						else
-						{
-							this.mingcitex.text = "Fourth";
-						}
-					}
-					else
-					{
-						this.mingcitex.text = "Third";
-					}
-				}
-				else
-				{
-					this.mingcitex.text = "Second";
-				}
-			}
-			else
-			{
+			case 0:
 				this.mingcitex.text = "First";
+				break;
+			case 1:
+				this.mingcitex.text = "Second";
+				break;
+			case 2:
+				this.mingcitex.text = "Third";
+				break;
+			case 3:
+				this.mingcitex.text = "Fourth";
+				break;
+			case 4:
+				this.mingcitex.text = "Fifth";
+				break;
 			}
 		}
 		if (this.gamecontroller.gameFinsh)
@@ -760,7 +730,6 @@ public class UICombat : MonoBehaviour
 		tex.transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.2f);
 		yield return new WaitForSeconds(0.2f);
 		tex.transform.DOScale(new Vector3(1f, 1f, 1f), 0.2f);
-		yield break;
 	}
 
 	/// <summary>
@@ -776,7 +745,6 @@ public class UICombat : MonoBehaviour
 			tex.text = Mathf.Lerp(value, 0f, times / 0.4f).ToString("0");
 			yield return 1;
 		}
-		yield break;
 	}
 
 	/// <summary>
@@ -813,7 +781,6 @@ public class UICombat : MonoBehaviour
 		yield return new WaitForSeconds(0.3f);
 		this.menuSound.PlaySound(11);
 		ADController.instence.Maidian("level_reward", "Get gold:" + this.gold + "--Get gambleGold" + this.gambleGold, "");
-		yield break;
 	}
 
 	public void TimeStop()
@@ -835,28 +802,19 @@ public class UICombat : MonoBehaviour
 	{
 		if (this.gambleEndFlage)
 		{
-			int mingci = this.player.GetComponent<Mingcishezhi>().mingci;
-			if (mingci != 0)
+			switch (this.player.GetComponent<Mingcishezhi>().mingci)
 			{
-				if (mingci != 1)
-				{
-					if (mingci != 2)
-					{
-						this.gambleGold = 0;
-					}
-					else
-					{
-						this.gambleGold = this.gambleGold;
-					}
-				}
-				else
-				{
-					this.gambleGold *= 2;
-				}
-			}
-			else
-			{
+			case 0:
 				this.gambleGold *= 3;
+				break;
+			case 1:
+				this.gambleGold *= 2;
+				break;
+			case 2:
+				break;
+			default:
+				this.gambleGold = 0;
+				break;
 			}
 			this.gambleEndFlage = false;
 			int totalGold = PlayerPrefs.GetInt("_gold");
