@@ -8,7 +8,7 @@ using UnityEngine.Events;
 
 public class Btnanxia : MonoBehaviour {
 
-    Image dsa;
+    Image image;
     Image beijingtu;
 
     public bool beijing = false;
@@ -22,7 +22,7 @@ public class Btnanxia : MonoBehaviour {
               this.transform.gameObject.AddComponent<EventTrigger>();
         }
         // Requires a child named "Image"; its alpha and scale pulse while the button is held.
-        dsa = transform.Find("Image").GetComponent<Image>();
+        image = transform.Find("Image").GetComponent<Image>();
         AddEventTrigger(transform, EventTriggerType.PointerDown,BianseDown);
         AddEventTrigger(transform, EventTriggerType.PointerUp, BianseUp);
         if(beijing)
@@ -72,21 +72,21 @@ public class Btnanxia : MonoBehaviour {
     /// </summary>
     IEnumerator down()
     {
-        dsa.gameObject.SetActive(true);
+        image.gameObject.SetActive(true);
         float clo = 0;
         while (clo < 1)
         {
             clo += Time.deltaTime*2;
-            dsa.color = new Color(dsa.color.r, dsa.color.g, dsa.color.b, clo * 0.4f);
-            dsa.transform.localScale = new Vector3(1 + clo * 0.1f, 1 + clo * 0.1f, 1 + clo * 0.1f);
+            image.color = new Color(image.color.r, image.color.g, image.color.b, clo * 0.4f);
+            image.transform.localScale = new Vector3(1 + clo * 0.1f, 1 + clo * 0.1f, 1 + clo * 0.1f);
             yield return 1;
         }
         clo = 1;
         while (clo > 0)
         {
             clo -= Time.deltaTime * 2;
-            dsa.color = new Color(dsa.color.r, dsa.color.g, dsa.color.b, clo*0.4f);
-            dsa.transform.localScale = new Vector3(1 + clo * 0.1f, 1 + clo * 0.1f, 1 + clo * 0.1f);
+            image.color = new Color(image.color.r, image.color.g, image.color.b, clo*0.4f);
+            image.transform.localScale = new Vector3(1 + clo * 0.1f, 1 + clo * 0.1f, 1 + clo * 0.1f);
 
             yield return 1;
         }
@@ -102,7 +102,7 @@ public class Btnanxia : MonoBehaviour {
         // Releasing also stops the background pulse, which then stays at its current alpha until
         // the object is enabled again.
         StopCoroutine("imagebj");
-        dsa.gameObject.SetActive(false);
+        image.gameObject.SetActive(false);
     
     }
     /// <summary>

@@ -6,7 +6,7 @@ using UnityEngine.Events;
 
 public class Dianjzibianse : MonoBehaviour {
 
-    Text dsa;
+    Text label;
     
 
 	// Use this for initialization
@@ -19,7 +19,7 @@ public class Dianjzibianse : MonoBehaviour {
             {
                 this.transform.gameObject.AddComponent<EventTrigger>();
             }
-            dsa = transform.Find("Text").GetComponent<Text>();
+            label = transform.Find("Text").GetComponent<Text>();
             AddEventTrigger(transform, EventTriggerType.PointerDown, BianseDown);
             AddEventTrigger(transform, EventTriggerType.PointerUp, BianseUp);
         }
@@ -50,10 +50,10 @@ public class Dianjzibianse : MonoBehaviour {
     {
         // Pressed text is dimmed to 59% grey. Release always restores pure white, not the colour
         // set in the editor.
-        dsa.color = new Color(0.59f, 0.59f, 0.59f, 1);
+        label.color = new Color(0.59f, 0.59f, 0.59f, 1);
     }
     void BianseUp(BaseEventData arg0)
     {
-        dsa.color = new Color(1,1,1, 1);
+        label.color = new Color(1,1,1, 1);
     }
 }

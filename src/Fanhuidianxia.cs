@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
 public class Fanhuidianxia : MonoBehaviour {
-    Image dsa;
+    Image image;
     // Use this for initialization
     void Start () {
         // The EventTrigger must exist before AddEventTrigger looks it up.
@@ -14,7 +14,7 @@ public class Fanhuidianxia : MonoBehaviour {
         }
         // Requires a child named "Image". It is enlarged to 1.3 while pressed and reset to 1 on
         // release.
-        dsa = transform.Find("Image").GetComponent<Image>();
+        image = transform.Find("Image").GetComponent<Image>();
         AddEventTrigger(transform, EventTriggerType.PointerDown, BianseDown);
         AddEventTrigger(transform, EventTriggerType.PointerUp, BianseUp);
 
@@ -29,10 +29,10 @@ public class Fanhuidianxia : MonoBehaviour {
     }
     void BianseDown(BaseEventData arg0)
     {
-        dsa.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
+        image.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
     }
     void BianseUp(BaseEventData arg0)
     {
-        dsa.transform.localScale = new Vector3(1,1,1);
+        image.transform.localScale = new Vector3(1,1,1);
     }
 }

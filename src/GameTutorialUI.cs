@@ -26,7 +26,7 @@ public class GameTutorialUI : MonoBehaviour {
     private Gamecontroller gamecontroller;
 
     private PlayerControl player;
-    private AI[] hinges;
+    private AI[] rivals;
     // Use this for initialization
     void Start () {
 
@@ -37,8 +37,8 @@ public class GameTutorialUI : MonoBehaviour {
         gamecontroller = GameObject.Find("gamecontroller").GetComponent<Gamecontroller>();
 
         // Enemies stay idle through the tutorial. Only objects active at Start are found.
-        hinges = FindObjectsOfType(typeof(AI)) as AI[];
-        foreach (AI ai in hinges)
+        rivals = FindObjectsOfType(typeof(AI)) as AI[];
+        foreach (AI ai in rivals)
         {
             ai.enabled = false;
         }

@@ -147,7 +147,7 @@ public class Kaishikongzhi : MonoBehaviour
 		{
 			engines2.SetActive(false);
 		}
-		StartCoroutine("dsa");
+		StartCoroutine("Feijilikai");
 		yield return new WaitForSeconds(3f);
 		feichuan.gameObject.SetActive(false);
 		cam.gameObject.SetActive(true);
@@ -161,7 +161,7 @@ public class Kaishikongzhi : MonoBehaviour
 		StartCoroutine("Kaishiyidong");
 	}
 
-	private IEnumerator dsa()
+	private IEnumerator Feijilikai()
 	{
 		float currset = 0f;
 		while (currset < 5f)

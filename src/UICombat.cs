@@ -95,7 +95,7 @@ public class UICombat : MonoBehaviour
 		this.Netzanting.SetActive(false);
 		UICombat.instance = this;
 		this.menuSound = GameObject.Find("MenuSounds").GetComponent<MenuSound>();
-		this.hinges = FindObjectsOfType(typeof(AI)) as AI[];
+		this.rivals = FindObjectsOfType(typeof(AI)) as AI[];
 		this.uIStartGold.text = "" + PlayerPrefs.GetInt("_gold");
 		if (PlayerPrefs.GetInt("GameTutorial") == 0)
 		{
@@ -271,7 +271,7 @@ public class UICombat : MonoBehaviour
 			this.step++;
 			this.player.enabled = true;
 			this.player.playerspeed = this.player.initialPlayerSpeed;
-			foreach (AI ai in this.hinges)
+			foreach (AI ai in this.rivals)
 			{
 				ai.enabled = true;
 			}
@@ -315,7 +315,7 @@ public class UICombat : MonoBehaviour
 		case 12:
 			this.gameTutorialCombatSteps[this.step - 5].SetActive(false);
 			this.player.enabled = true;
-			foreach (AI ai in this.hinges)
+			foreach (AI ai in this.rivals)
 			{
 				ai.enabled = true;
 			}
@@ -913,7 +913,7 @@ public class UICombat : MonoBehaviour
 
 	private Gamecontroller gamecontroller;
 
-	private AI[] hinges;
+	private AI[] rivals;
 
 	public int lianjicishu;
 

@@ -35,34 +35,34 @@ public class Xingqiu : MonoBehaviour
 	/// </summary>
 	private void Youhua()
 	{
-		foreach (Transform item in base.transform)
+		foreach (Transform planet in base.transform)
 		{
-			if (item.position.z > cam.position.z + 150f)
+			if (planet.position.z > cam.position.z + 150f)
 			{
-				item.gameObject.SetActive(false);
+				planet.gameObject.SetActive(false);
 			}
 			else
 			{
-				item.gameObject.SetActive(true);
+				planet.gameObject.SetActive(true);
 			}
-			if (item.position.z < cam.position.z - 150f)
+			if (planet.position.z < cam.position.z - 150f)
 			{
-				Object.Destroy(item.gameObject);
+				Object.Destroy(planet.gameObject);
 			}
 		}
-		foreach (Transform item2 in airloadParent)
+		foreach (Transform road in airloadParent)
 		{
-			if (item2.position.z > cam.position.z + 150f)
+			if (road.position.z > cam.position.z + 150f)
 			{
-				item2.gameObject.SetActive(false);
+				road.gameObject.SetActive(false);
 			}
 			else
 			{
-				item2.gameObject.SetActive(true);
+				road.gameObject.SetActive(true);
 			}
-			if (item2.position.z < cam.position.z - 150f)
+			if (road.position.z < cam.position.z - 150f)
 			{
-				Object.Destroy(item2.gameObject);
+				Object.Destroy(road.gameObject);
 			}
 		}
 	}
@@ -77,7 +77,7 @@ public class Xingqiu : MonoBehaviour
 		{
 			// The integer max is exclusive, giving 0 to 4, one of the five names. Tilt is -20 to
 			// 19 degrees and scale is 5 to 11.
-			int randomIndex2 = Random.Range(0, 5);
+			int randomIndex = Random.Range(0, 5);
 			if (i % 2 == 0)
 			{
 				z = -1;
@@ -87,11 +87,11 @@ public class Xingqiu : MonoBehaviour
 				z = 1;
 			}
 			Vector3 pos = new Vector3(isright * z, 25f, 240 + 110 * i);
-			GameObject plan = Object.Instantiate(Resources.LoadAsync("scene/scenenode/" + planNanem[randomIndex2]).asset, pos, Quaternion.identity, base.transform) as GameObject;
-			int C = Random.Range(-20, 20);
-			plan.transform.eulerAngles = new Vector3(-25f, 0f, C);
-			int B = Random.Range(5, 12);
-			plan.transform.localScale = new Vector3(B, B, B);
+			GameObject plan = Object.Instantiate(Resources.LoadAsync("scene/scenenode/" + planNanem[randomIndex]).asset, pos, Quaternion.identity, base.transform) as GameObject;
+			int tilt = Random.Range(-20, 20);
+			plan.transform.eulerAngles = new Vector3(-25f, 0f, tilt);
+			int scale = Random.Range(5, 12);
+			plan.transform.localScale = new Vector3(scale, scale, scale);
 			yield return new WaitForSeconds(0.6f);
 			Resources.UnloadUnusedAssets();
 		}
