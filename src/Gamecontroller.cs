@@ -263,11 +263,9 @@ public class Gamecontroller : MonoBehaviour
         uICombat.GambleGoldMoney3 = 500 + 200* PlayerPrefs.GetInt("guamlashu");
 
 
-        // Button labels recompute the same formulas as the prices above, so both pairs must change
-        // together to keep the shown price equal to the charged one.
-        uICombat.GambleGoldbutton1.text = (100 + 40* PlayerPrefs.GetInt("guamlashu")).ToString();
-        uICombat.GambleGoldbutton2.text = (300 + 100 * PlayerPrefs.GetInt("guamlashu")).ToString();
-        uICombat.GambleGoldbutton3.text = (500 + 200 * PlayerPrefs.GetInt("guamlashu")).ToString();
+        uICombat.GambleGoldbutton1.text = uICombat.GambleGoldMoney1.ToString();
+        uICombat.GambleGoldbutton2.text = uICombat.GambleGoldMoney2.ToString();
+        uICombat.GambleGoldbutton3.text = uICombat.GambleGoldMoney3.ToString();
 
         Debug.Log("场景加载完成");
     

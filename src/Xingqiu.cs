@@ -73,11 +73,11 @@ public class Xingqiu : MonoBehaviour
 	/// </summary>
 	private IEnumerator LoadPlenNode()
 	{
-		for (int i = 0; i < 20; i++)
+		for (int i = 0; i < len; i++)
 		{
 			// The integer max is exclusive, giving 0 to 4, one of the five names. Tilt is -20 to
 			// 19 degrees and scale is 5 to 11.
-			int randomIndex = Random.Range(0, 5);
+			int randomIndex = Random.Range(0, planNanem.Length);
 			if (i % 2 == 0)
 			{
 				z = -1;
