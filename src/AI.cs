@@ -22,11 +22,11 @@ public class AI : MonoBehaviour
     public float tiltSpeed = 10.0f;
     public float collisionRadius = 0.5f;
     public float aITranslation = 0.1f;
-    public float[] aITranslations = new float[9] { 0.05f, 0.05f, 0.05f, 0.05f, 0.05f, 0.05f, 0.05f, 0.05f, 0.05f };
     /// <summary>
     /// aITranslations is indexed by shipSkins - 1, so its nine entries cover skins 1 to 9. A skin
     /// digit of 0 read from the XML gives index -1 and throws.
     /// </summary>
+    public float[] aITranslations = new float[9] { 0.05f, 0.05f, 0.05f, 0.05f, 0.05f, 0.05f, 0.05f, 0.05f, 0.05f };
     public float accelerometerSensitivity = 4.0f;
 
     [Tooltip("AI初始速度")]
@@ -233,9 +233,9 @@ public class AI : MonoBehaviour
                 string name = hit.collider.gameObject.name;
                 // Layer 9 objects other than SpeedPowerup and RollDJ return without effect. A
                 // RollDJ is also ignored while two skills are already held.
-                if (!(name == "SpeedPowerup"))
+                if (name != "SpeedPowerup")
                 {
-                    if (!(name == "RollDJ"))
+                    if (name != "RollDJ")
                     {
                         return;
                     }

@@ -122,9 +122,9 @@ public class Kaishikongzhi : MonoBehaviour
         loadscene.Loadstart();
         yield return new WaitForSeconds(1f);
 		Transform curran = uimans.temporaryship3.transform;
-		foreach (GameObject engines in curran.GetComponent<LevelController>().Engines)
+		foreach (GameObject engine in curran.GetComponent<LevelController>().Engines)
 		{
-			engines.SetActive(true);
+			engine.SetActive(true);
 		}
 		shikong.SetActive(true);
 		uimans.PlayMenuSound(14);
@@ -135,17 +135,15 @@ public class Kaishikongzhi : MonoBehaviour
 		// Alpha falls from 0.408 at 0.2 per second, so the fade takes about 2 s; only alpha
 		// changes.
 		float alf = 0.40784314f;
-		float currset = 0f;
 		while (alf > 0f)
 		{
 			alf -= Time.deltaTime * 0.2f;
 			chuansong.GetComponent<MeshRenderer>().material.SetColor("_TintColor", new Color(0.5372549f, 0f, 0.22745098f, alf));
-			currset += Time.deltaTime;
 			yield return 1;
 		}
-		foreach (GameObject engines2 in curran.GetComponent<LevelController>().Engines)
+		foreach (GameObject engine in curran.GetComponent<LevelController>().Engines)
 		{
-			engines2.SetActive(false);
+			engine.SetActive(false);
 		}
 		StartCoroutine("Feijilikai");
 		yield return new WaitForSeconds(3f);

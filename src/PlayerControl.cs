@@ -356,10 +356,7 @@ public class PlayerControl : MonoBehaviour {
 			kaishi += Time.deltaTime * playerspeed;
 		}
 
-		float steerInput = 0f;
-		{
-			steerInput = GetSteerInput();
-		}
+		float steerInput = GetSteerInput();
 		// Lerp halfway toward 1 damps the boost effect on steering. A multiplier of 3 gives
 		// steerAmount = steerSpeed * 2.
 		float steerAmount = steerSpeed * Mathf.Lerp(speedMultiplier, 1.0f, 0.5f);
