@@ -8,7 +8,7 @@ public class Fangdasuoxiao : MonoBehaviour
 
 	private void Start()
 	{
-		tran = base.transform.GetComponent<Image>();
+		tran = transform.GetComponent<Image>();
 		StartCoroutine("bianse");
 	}
 

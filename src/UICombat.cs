@@ -43,7 +43,7 @@ public class UICombat : MonoBehaviour
 		playerObject.name = "Player";
 		this.jineng.player = playerObject.GetComponent<PlayerControl>();
 		playerObject.GetComponent<PlayerControl>().jineng = this.jineng;
-		playerObject.GetComponent<PlayerControl>().uICombat = base.GetComponent<UICombat>();
+		playerObject.GetComponent<PlayerControl>().uICombat = GetComponent<UICombat>();
 		Resources.UnloadUnusedAssets();
 	}
 
@@ -106,7 +106,7 @@ public class UICombat : MonoBehaviour
 		if (PlayerPrefs.GetInt("GameTutorial") == 0)
 		{
 			PlayerPrefs.SetInt("jiaochengjindu", 0);
-			base.Invoke("Startgame", 2f);
+			Invoke("Startgame", 2f);
 		}
 	}
 
@@ -171,7 +171,7 @@ public class UICombat : MonoBehaviour
 		this.uIStartGambleGold.SetActive(false);
 		this.uIStartCountDown.SetActive(true);
 		this.Mingci();
-		base.StartCoroutine("CountDown");
+		StartCoroutine("CountDown");
 		ADController.instence.floatAD();
 		int levelNum = PlayerPrefs.GetInt("LevelNum");
 		ADController.instence.Maidian("level_begin", "" + levelNum, "");
@@ -181,7 +181,7 @@ public class UICombat : MonoBehaviour
 	{
 		this.Netzanting.SetActive(false);
 		this.netzantingUI.SetActive(false);
-		base.Invoke("Startgame", 1f);
+		Invoke("Startgame", 1f);
 	}
 
 	/// <summary>
@@ -402,7 +402,7 @@ public class UICombat : MonoBehaviour
 
 	public void SlowDown()
 	{
-		base.StartCoroutine(this.SlowDown_());
+		StartCoroutine(this.SlowDown_());
 	}
 
 	public void SlowDownButtonUp()
@@ -533,15 +533,15 @@ public class UICombat : MonoBehaviour
 	public void Lianjicishuchuan()
 	{
 		// Stopping by name only works because the coroutine was started by the same string name.
-		base.StopCoroutine("Lianjixiaoguo");
-		base.StartCoroutine("Lianjixiaoguo");
+		StopCoroutine("Lianjixiaoguo");
+		StartCoroutine("Lianjixiaoguo");
 	}
 
 	public void zengjiajinbi()
 	{
-		base.StopCoroutine("Lianjixiaoguo");
-		base.StartCoroutine("Lianjixiaoguo");
-		base.StartCoroutine("jinbixiaoguo");
+		StopCoroutine("Lianjixiaoguo");
+		StartCoroutine("Lianjixiaoguo");
+		StartCoroutine("jinbixiaoguo");
 	}
 
 	/// <summary>
@@ -578,14 +578,14 @@ public class UICombat : MonoBehaviour
 
 	public void PlayZongFenshu(int fenshu)
 	{
-		base.StartCoroutine(this.chidaoju(fenshu));
+		StartCoroutine(this.chidaoju(fenshu));
 	}
 
 	public void UIPauseBackMainUIButton()
 	{
 		this.uIPause.SetActive(false);
 		this.uI10LoadScene.SetActive(true);
-		base.StartCoroutine("StartLoad");
+		StartCoroutine("StartLoad");
 	}
 
 	public void UIPauseContinueButton()
@@ -654,7 +654,7 @@ public class UICombat : MonoBehaviour
 	{
 		this.uIFinish.SetActive(false);
 		this.uI10LoadScene.SetActive(true);
-		base.StartCoroutine("StartLoad");
+		StartCoroutine("StartLoad");
 	}
 
 	private IEnumerator StartLoad()
@@ -722,7 +722,7 @@ public class UICombat : MonoBehaviour
 			this.TextFinsh.text = Language.Get("Defeated");
 			this.gambleGold = 0;
 		}
-		base.StartCoroutine("jieshupaimingzong");
+		StartCoroutine("jieshupaimingzong");
 	}
 
 	private IEnumerator jieshupaiming(Text tex)
@@ -768,14 +768,14 @@ public class UICombat : MonoBehaviour
 		this.uICombat.SetActive(false);
 		this.uIFinish.SetActive(true);
 		yield return new WaitForSeconds(2f);
-		base.StartCoroutine("jieshupaiming", this.uIFinishgrade);
-		base.StartCoroutine(this.jieshupaiming2(this.uIFinishgrade, (int)this.player.transform.position.z - this.playerZzhouchu + this.playerScore));
+		StartCoroutine("jieshupaiming", this.uIFinishgrade);
+		StartCoroutine(this.jieshupaiming2(this.uIFinishgrade, (int)this.player.transform.position.z - this.playerZzhouchu + this.playerScore));
 		yield return new WaitForSeconds(0.6f);
-		base.StartCoroutine("jieshupaiming", this.uIFinishgold);
-		base.StartCoroutine(this.jieshupaiming2(this.uIFinishgold, this.gold));
+		StartCoroutine("jieshupaiming", this.uIFinishgold);
+		StartCoroutine(this.jieshupaiming2(this.uIFinishgold, this.gold));
 		yield return new WaitForSeconds(0.6f);
-		base.StartCoroutine("jieshupaiming", this.uIFinishgoldJL);
-		base.StartCoroutine(this.jieshupaiming2(this.uIFinishgoldJL, this.gambleGold));
+		StartCoroutine("jieshupaiming", this.uIFinishgoldJL);
+		StartCoroutine(this.jieshupaiming2(this.uIFinishgoldJL, this.gambleGold));
 		yield return new WaitForSeconds(0.6f);
 		this.wanchengBtn.SetActive(true);
 		yield return new WaitForSeconds(0.3f);

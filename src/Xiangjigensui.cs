@@ -14,7 +14,7 @@ public class Xiangjigensui : MonoBehaviour
 		// Any exception from LookAt is ignored, for example after the player object is destroyed.
 		try
 		{
-			base.transform.LookAt(plc.transform);
+			transform.LookAt(plc.transform);
 		}
 		catch
 		{

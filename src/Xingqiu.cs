@@ -35,7 +35,7 @@ public class Xingqiu : MonoBehaviour
 	/// </summary>
 	private void Youhua()
 	{
-		foreach (Transform planet in base.transform)
+		foreach (Transform planet in transform)
 		{
 			if (planet.position.z > cam.position.z + 150f)
 			{
@@ -87,7 +87,7 @@ public class Xingqiu : MonoBehaviour
 				z = 1;
 			}
 			Vector3 pos = new Vector3(isright * z, 25f, 240 + 110 * i);
-			GameObject plan = Object.Instantiate(Resources.LoadAsync("scene/scenenode/" + planNanem[randomIndex]).asset, pos, Quaternion.identity, base.transform) as GameObject;
+			GameObject plan = Object.Instantiate(Resources.LoadAsync("scene/scenenode/" + planNanem[randomIndex]).asset, pos, Quaternion.identity, transform) as GameObject;
 			int tilt = Random.Range(-20, 20);
 			plan.transform.eulerAngles = new Vector3(-25f, 0f, tilt);
 			int scale = Random.Range(5, 12);
@@ -97,7 +97,7 @@ public class Xingqiu : MonoBehaviour
 		}
 		// Everything is hidden once spawned; Youhua re-shows the pieces within 150 units each
 		// frame.
-		foreach (Transform item in base.transform)
+		foreach (Transform item in transform)
 		{
 			item.gameObject.SetActive(false);
 		}
