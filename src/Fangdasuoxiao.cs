@@ -4,11 +4,11 @@ using UnityEngine.UI;
 
 public class Fangdasuoxiao : MonoBehaviour
 {
-	private Image tran;
+	private Image image;
 
 	private void Start()
 	{
-		tran = transform.GetComponent<Image>();
+		image = transform.GetComponent<Image>();
 		StartCoroutine("bianse");
 	}
 
@@ -27,8 +27,8 @@ public class Fangdasuoxiao : MonoBehaviour
 		while (a > 0f)
 		{
 			a -= Time.deltaTime * 0.5f;
-			tran.color = new Color(tran.color.r, tran.color.g, tran.color.b, a);
-			tran.transform.localScale = new Vector3(scalenum - a, scalenum - a, scalenum - a);
+			image.color = new Color(image.color.r, image.color.g, image.color.b, a);
+			image.transform.localScale = new Vector3(scalenum - a, scalenum - a, scalenum - a);
 			yield return 1;
 		}
 		yield return new WaitForSeconds(0.5f);

@@ -13,7 +13,7 @@ public class LoadSceneNode : MonoBehaviour
 	private void Start()
 	{
         // Nodes 0 to 7 go under pa2, inactive until Loadstart2.
-        StartCoroutine(UImanchuxian("0-8", pa2, false));
+        StartCoroutine(LoadNodes("0-8", pa2, false));
     }
 
     private void Update()
@@ -22,7 +22,7 @@ public class LoadSceneNode : MonoBehaviour
 
 	public void Loadstart()
 	{
-        StartCoroutine(UImanchuxian("8-11", pa1, true));
+        StartCoroutine(LoadNodes("8-11", pa1, true));
     }
 
 	public void Loadstart2()
@@ -53,20 +53,20 @@ public class LoadSceneNode : MonoBehaviour
 	/// minanmax is "start-end" with end exclusive: "0-8" builds nodename[0] to [7], so nodename
 	/// needs at least end entries. Existing children of praen are destroyed first.
 	/// </summary>
-	private IEnumerator UImanchuxian(string minanmax, Transform praen, bool isfalse)
+	private IEnumerator LoadNodes(string minanmax, Transform praen, bool active)
 	{
 		foreach (Transform item in praen)
 		{
             UnityEngine.Object.Destroy(item.gameObject);
         }
-        string[] min = minanmax.Split('-');
-        int pos = int.Parse(min[0]);
-        int max = int.Parse(min[1]);
-        for (int i = pos; i < max; i++)
+        string[] bounds = minanmax.Split('-');
+        int min = int.Parse(bounds[0]);
+        int max = int.Parse(bounds[1]);
+        for (int i = min; i < max; i++)
         {
-            GameObject lists = Instantiate(Resources.LoadAsync("scene/scenenode/" + nodename[i].gameObject.name).asset, nodename[i].position, nodename[i].rotation, praen) as GameObject;
-            lists.transform.localScale = nodename[i].localScale;
-            lists.SetActive(isfalse);
+            GameObject node = Instantiate(Resources.LoadAsync("scene/scenenode/" + nodename[i].gameObject.name).asset, nodename[i].position, nodename[i].rotation, praen) as GameObject;
+            node.transform.localScale = nodename[i].localScale;
+            node.SetActive(active);
             // One node per 0.3 s, so "0-8" takes 2.4 s.
             yield return new WaitForSeconds(0.3f);
             Resources.UnloadUnusedAssets();
